@@ -1,0 +1,213 @@
+using org.jpos.iso.channel;
+using org.jpos.iso;
+using com;
+using com.bridator.bigdata.protocol.packager;
+using java.io;
+using com.bridator.util;
+using java.util.logging;
+using java.text;
+using java.lang;
+using org.apache.commons.codec.binary;
+using IKVM.Attributes;
+
+namespace com.bridator.bigdata.protocol.client
+{
+    public class VerifyClient: java.lang.Object
+    {
+        private PADChannel channel;
+        private string host;
+        private int port;
+        private ISOMsg request;
+        private static LogSocketListener logger = null;
+
+        private static void getLogger()
+        {
+            if (logger == null)
+            {
+                SimpleDateFormat dt = new SimpleDateFormat("yyyyMMdd-HHmm");
+                try
+                {
+                    PrintStream ps = new PrintStream(new FileOutputStream(@"/var/local/core/logs/VERIFYCLIENT__" +
+                                    ((DateFormat)dt).format(new java.util.Date()) + ".log"));
+                    logger = new LogSocketListener(ps);
+                }
+                catch (FileNotFoundException ex)
+                {
+                    Logger.getLogger(typeof(VerifyClient).FullName).
+                                     log(Level.SEVERE, (string)null, (Throwable)ex);
+                }
+            }
+        }
+
+        public VerifyClient(string host, int port)
+            : base()
+        {
+            channel = null;
+            this.host = null;
+            this.port = 0;
+            request = null;
+            this.host = host;
+            this.port = port;
+            VerifyClient.getLogger();
+        }
+
+        [Throws(new string[] {
+            "java.net.SocketException",
+            "java.io.IOException"
+        })]
+        public virtual bool connect()
+        {
+            channel = new PADChannel(host, port, new BDataPackager());
+            channel.setTimeout(20000);
+            channel.connect();
+            int num = channel.isConnected() ? 1 : 0;
+            return num != 0;
+        }
+
+        public virtual int guardarHuella(string documento, byte[] template1, byte[] template2, byte[] imagen1, byte[] imagen2)
+        {
+            int result = 0;
+            request = new ISOMsg();
+            try
+            {
+                request.setMTI("0220");
+                request.set((ISOComponent)new ISOField(3, "708001"));
+                request.set((int)120, template1);
+                request.set((int)121, template2);
+                request.set((int)122, imagen1);
+                request.set((int)123, imagen2);
+                request.set((ISOComponent)new ISOField(63, documento));
+                if (channel.isConnected())
+                {
+                    channel.send(request);
+                    ISOMsg response = channel.receive();
+                    if (response != null)
+                    {
+                        if (!String.instancehelper_equals(response.getString(39), (object)"00"))
+                        {
+                            string message = response.getString(63);
+                            throw new Exception(message);
+                        }
+                        result = java.lang.Integer.parseInt(response.getString(37));
+                    }
+                    else
+                    {
+                        throw new Exception("ERROR NO SE RECIBIO RESPUESTA DEL SERVIDOR");
+                    }
+                }
+                else
+                {
+                    throw new Exception("ERROR NO ESTA CONECTADO CON EL SISTEMA DE VERIFICACION");
+                }
+            }
+            catch (Exception ex)
+            {
+                ex.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
+                try
+                {
+                    logger.log(new StringBuilder().append((object)"err:").append((string)documento).append(":").append(String.newhelper(Base64.encodeBase64(template1))).append(":").append(String.newhelper(Base64.encodeBase64(template2))).append(":").append(String.newhelper(Base64.encodeBase64(imagen1))).append(":").append(String.newhelper(Base64.encodeBase64(imagen2))).toString());
+                }
+                catch (Exception ex2)
+                {
+                    ex2.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
+                }
+            }
+            return result;
+        }
+
+        public virtual VerifyResponseVO consultarHuella(string idHuella)
+        {
+            VerifyResponseVO vo = new VerifyResponseVO();
+            request = new ISOMsg();
+            try
+            {
+                request.setMTI("0220");
+                request.set((ISOComponent)new ISOField(3, "708002"));
+                request.set((ISOComponent)new ISOField(37, idHuella));
+                if (channel.isConnected())
+                {
+                    channel.send(request);
+                    ISOMsg response = channel.receive();
+                    if (response != null)
+                    {
+                        if (String.instancehelper_equals(response.getString(39), (object)"00"))
+                        {
+                            vo.setId(java.lang.Integer.parseInt(idHuella));
+                            vo.setDocumento(response.getString(63));
+                            vo.setTemplate1(response.getString(120));
+                            vo.setTemplate2(response.getString(121));
+                            vo.setImagen1(response.getString(122));
+                            vo.setImagen2(response.getString(123));
+                        }
+                        else
+                        {
+                            vo.setError("NO EXISTE EL ID DE HUELLA");
+                        }
+                    }
+                    else
+                    {
+                        vo.setError("ERROR NO SE RECIBIO RESPUESTA");
+                    }
+
+                }
+                else
+                {
+                    vo.setError("ERROR NO ESTA CONECTADO CON EL SISTEMA DE VERIFICACION");
+                }
+            }
+            catch (Exception ex)
+            {
+                ex.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
+            }
+            return vo;
+        }
+
+        public virtual bool auditoria(string idHuella, byte[] template, byte[] imagen)
+        {
+            int num = 1;
+            request = new ISOMsg();
+            try
+            {
+                request.setMTI("0220");
+                request.set((ISOComponent)new ISOField(3, "708003"));
+                request.set((ISOComponent)new ISOField(37, idHuella));
+                request.set((int)120, template);
+                request.set((int)122, imagen);
+                if (channel.isConnected())
+                {
+                    channel.send(request);
+                    ISOMsg response = channel.receive();
+                    if (response != null)
+                    {
+                        num = 1;
+                    }
+                    else
+                    {
+                        throw new Exception("NO SE RECIBIO RESPUESTA");
+                    }
+                }
+                else
+                {
+                    throw new Exception("ERROR NO ESTA CONECTADO CON EL SISTEMA DE VERIFICACION");
+                }
+            }
+            catch (Exception ex)
+            {
+                ex.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
+                logger.log(new StringBuilder().append((object)idHuella).append(":").append(String.newhelper(Base64.encodeBase64(template))).append(":").append(String.newhelper(Base64.encodeBase64(imagen))).toString());
+            }
+            return num != 0;
+        }
+
+        [Throws(new string[] {
+            "java.io.IOException"
+        })]
+        public virtual void disconnect()
+        {
+            if (channel.isConnected())
+            {
+                channel.disconnect();
+            }
+        }
+    }
+}

@@ -1,0 +1,179 @@
+using System;
+using java.util;
+using org.jpos.iso;
+using java.lang;
+using com.bridator.obdarix.dto;
+using com.bridator.obdarix.util;
+using com.bridator.constant;
+
+namespace com.bridator.obdarix {
+    /// <summary>
+    /// Saves and queries a terminal's dispersion program with ISO 8583 0220 messages. The
+    /// processing code in field 3 selects the operation: 880011 saves and 880010 queries. The
+    /// channel is opened once and stays open across calls.
+    /// </summary>
+    public class ControlDispersion : java.lang.Object {
+        private com.bridator.iso.Channel channel;
+
+        /// <summary>
+        /// constructor
+        /// </summary>
+        public ControlDispersion(com.bridator.iso.Channel channel) {
+            ControlDispersion controlDispersion = this;
+            this.channel = null;
+            this.channel = channel;
+        }
+
+        public ControlDispersion(string host, int port) {
+            ControlDispersion controlDispersion = this;
+            this.channel = null;
+
+            channel = new com.bridator.iso.Channel(host, port);
+            channel.connect();
+        }
+
+        public virtual ControlDispersionDTO GuardarDispersion(string idPrograma, string idTerminal, string clave) {
+            ControlDispersionDTO controlDispersionDTO = new ControlDispersionDTO();
+
+            try {
+                ISOMsg request = new ISOMsg();
+                request.setMTI("0220");
+                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(3, "880011"));
+                // Field 7 is the transmission date and time, taken from the local clock when the
+                // message is built.
+                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(7, org.jpos.iso.ISODate.getDateTime(new java.util.Date())));
+                // Field 41 holds the program id when saving, while the query puts the terminal id
+                // in field 41.
+                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(41, idPrograma));
+                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(42, idTerminal));
+                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(43, clave));
+                ISOMsg response = channel.sendAndReceive(request);
+
+                // A null reply is reported as no connection. Any field 39 code other than "00" is
+                // collapsed to "99", and the server's text from field 63 is passed through.
+                if (response != null) {
+                    if (java.lang.String.instancehelper_equals(response.getString(39), (object)"00")) {
+                        controlDispersionDTO.setResponse("00");
+                        controlDispersionDTO.setError(response.getString(63));
+                    } else {
+                        controlDispersionDTO.setResponse("99");
+                        controlDispersionDTO.setError(response.getString(63));
+                    }
+                } else {
+                    controlDispersionDTO.setResponse("99");
+                    controlDispersionDTO.setError("NO se establecio conexion con el servidor");
+                }
+            }
+            catch (System.Exception)
+            {
+                // Every exception, including a failed send, becomes response "99" with a fixed
+                // message. Callers must check getResponse, because nothing is thrown from here.
+                controlDispersionDTO.setResponse("99");
+                controlDispersionDTO.setError("Ocurrio un problema durante la consulta de la dispersion");
+            }
+            return controlDispersionDTO;
+        }
+
+        public virtual ControlDispersionDTO ConsultarDispersion(string idTerminal) {
+            ControlDispersionDTO controlDispersionDTO = new ControlDispersionDTO();
+
+            try {
+                ISOMsg request = new ISOMsg();
+                request.setMTI("0220");
+                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(3, "880010"));
+                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(7, org.jpos.iso.ISODate.getDateTime(new java.util.Date())));
+                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(41, idTerminal));
+                ISOMsg response = channel.sendAndReceive(request);
+
+                if (response != null) {
+                    if (java.lang.String.instancehelper_equals(response.getString(39), (object)"00")) {
+                        controlDispersionDTO.setResponse("00");
+                        // On success the settings arrive as raw bytes in field 124 and are decoded
+                        // with the JVM default charset. Field 63 is not read on this path, so
+                        // getError stays null.
+                        controlDispersionDTO.setDataresponse(java.lang.String.newhelper((byte[])response.getValue(124)));
+
+                    } else {
+                        controlDispersionDTO.setResponse("99");
+                        controlDispersionDTO.setError(response.getString(63));
+                    }
+                } else {
+                    controlDispersionDTO.setResponse("99");
+                    controlDispersionDTO.setError("NO se establecio conexion con el servidor");
+                }
+            }
+            catch (System.Exception)
+            {
+                controlDispersionDTO.setResponse("99");
+                controlDispersionDTO.setError("Ocurrio un problema durante la consulta de la dispersion");
+            }
+            return controlDispersionDTO;
+        }
+
+        private static com.bridator.obdarix.util.LogSocketListener logger = null;
+    }
+}
+
+namespace com.bridator.obdarix.dto
+    {
+        /// <summary>
+        /// Holds the outcome of one call: response "00" or "99", the error text, and for queries
+        /// the decoded field 124 data. All fields start null, and dispositivo is never set by
+        /// ControlDispersion.
+        /// </summary>
+        public class ControlDispersionDTO : java.lang.Object
+        {
+            private string dispositivo = null;
+            private string response = null;
+            private string error = null;
+            private string dataresponse = null;
+
+            public ControlDispersionDTO()
+            {
+                ControlDispersionDTO controlDispersionDTO = this;
+                this.dispositivo = null;
+                this.response = null;
+                this.error = null;
+                this.dataresponse =null;
+            }
+
+        public virtual void setResponse(string response)
+            {
+                this.response = response;
+            }
+
+        public virtual void setError(string error)
+            {
+                this.error = error;
+            }
+
+        public virtual void setDataresponse(string dataresponse)
+            {
+                this.dataresponse = dataresponse;
+            }
+
+        public virtual string getDataresponse()
+            {
+                return this.dataresponse;
+            }
+
+        public virtual string getDispositivo()
+            {
+                return this.dispositivo;
+            }
+
+            public virtual void setDispositivo(string dispositivo)
+            {
+                this.dispositivo = dispositivo;
+            }
+            public virtual string getError()
+            {
+                return this.error;
+            }
+
+            public virtual string getResponse()
+            {
+                return this.response;
+            }
+        }
+    }
