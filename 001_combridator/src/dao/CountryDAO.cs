@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using ikvm.runtime;
 using IKVM.Attributes;
 
 using com.bridator.dto;
@@ -141,9 +140,9 @@ namespace com.bridator.dao
 				result = new CountryDTO();
 				result.setId(resultSet.getString("COUN_ID"));
 				result.setName(resultSet.getString("COUN_NAME"));
-				// The flag is true only when the stored text equals "1"; a null column gives
-				// false.
-				result.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), (object)"1"));
+				// The flag is true only when the stored text equals "Y", as insert and update
+				// write it.
+				result.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), (object)"Y"));
 			}
 			resultSet.close();
 			((Statement)statement).close();
@@ -181,7 +180,7 @@ namespace com.bridator.dao
 				CountryDTO country = new CountryDTO();
 				country.setId(resultSet.getString("COUN_ID"));
 				country.setName(resultSet.getString("COUN_NAME"));
-				country.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), (object)"1"));
+				country.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), (object)"Y"));
 				((List)list).add((object)country);
 			}
 			resultSet.close();

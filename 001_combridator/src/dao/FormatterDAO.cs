@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using ikvm.runtime;
 using IKVM.Attributes;
 
 using com.bridator.dao;

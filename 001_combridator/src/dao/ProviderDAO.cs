@@ -132,7 +132,7 @@ namespace com.bridator.dao
 			ResultSet resultSet = null;
 			try
 			{
-				System.@out.println("PROVIDERDAO : INIT ");
+				java.lang.System.@out.println("PROVIDERDAO : INIT ");
 				string text = "SELECT DISTINCT A.* FROM \"LISTENER\".\"SERVIDORPROVEEDOR\" A, \"LISTENER\".\"SERVIDORPROVEEDORCOMERCIO\" C, \"PRODUCTO\" B WHERE C.\"COME_ID\"=? AND C.\"SEPR_ID\"=A.\"SEPR_ID\" AND A.\"PROV_ID\"=B.\"PROV_ID\" AND B.\"PROD_CODIGO\"=?";
 				preparedStatement = con.prepareStatement(text);
 				// Parameter indexes follow the placeholder order in the SQL: the merchant id is
@@ -141,7 +141,7 @@ namespace com.bridator.dao
 				preparedStatement.setString(2, codigoProducto);
 				preparedStatement.setInt(1, codigoComercio);
 				resultSet = preparedStatement.executeQuery();
-				System.@out.println("PROVIDERDAO : EXEC");
+				java.lang.System.@out.println("PROVIDERDAO : EXEC");
 				if (resultSet.next())
 				{
 					providerDTO = new ProviderDTO();
@@ -156,14 +156,14 @@ namespace com.bridator.dao
 				}
 				else
 				{
-					System.@out.println("PRODIVERDAO : REINT");
+					java.lang.System.@out.println("PRODIVERDAO : REINT");
 					// The fallback runs while this statement and result set are still open, so two
 					// statements are briefly open on the same connection.
 					providerDTO = consultarPorCodigoProducto(codigoProducto);
 				}
 				// The printed value is the channel class, and "null" when neither lookup found a
 				// row.
-				System.@out.println(new StringBuilder().append("PROVIDERDAO : DTO ").append((object)providerDTO).toString());
+				java.lang.System.@out.println(new StringBuilder().append("PROVIDERDAO : DTO ").append((object)providerDTO).toString());
 			}
 			catch (SQLException ex)
 			{

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Security;
 using java.io;
 
-using ikvm.runtime;
 using IKVM.Attributes;
 
 

@@ -30,13 +30,13 @@ namespace ReportesPDF.document
         /// Ticket fonts are very large because the ticket page is 800 points wide. The two 8-point
         /// fonts serve the letter-size landscape report.
         /// </summary>
-        private Font header = new Font(Font.FontFamily.TIMES_ROMAN, 42, Font.BOLD);
-        private Font content = new Font(Font.FontFamily.TIMES_ROMAN, 40, Font.BOLD);
-        private Font footer = new Font(Font.FontFamily.TIMES_ROMAN, 30, Font.BOLD);
-        private Font id = new Font(Font.FontFamily.TIMES_ROMAN, 44, Font.BOLD);
-        private Font instrucciones = new Font(Font.FontFamily.TIMES_ROMAN, 30, Font.BOLDITALIC);
-        private Font table_header = new Font(Font.FontFamily.TIMES_ROMAN, 8, Font.BOLD);
-        private Font informe = new Font(Font.FontFamily.TIMES_ROMAN, 8, Font.BOLD);
+        private Font header = new Font(Font.TIMES_ROMAN, 42, Font.BOLD);
+        private Font content = new Font(Font.TIMES_ROMAN, 40, Font.BOLD);
+        private Font footer = new Font(Font.TIMES_ROMAN, 30, Font.BOLD);
+        private Font id = new Font(Font.TIMES_ROMAN, 44, Font.BOLD);
+        private Font instrucciones = new Font(Font.TIMES_ROMAN, 30, Font.BOLDITALIC);
+        private Font table_header = new Font(Font.TIMES_ROMAN, 8, Font.BOLD);
+        private Font informe = new Font(Font.TIMES_ROMAN, 8, Font.BOLD);
         /// <summary>
         /// The spaces give each blank spacer row its line height.
         /// </summary>
@@ -129,7 +129,7 @@ namespace ReportesPDF.document
                     break;
                 case TypeReport.REPORTE:
                     file_name = "REPORTE_" + report_name + ".PDF";
-                    document = new Document(PageSize.LETTER_LANDSCAPE);
+                    document = new Document(PageSize.Letter.Rotate());
                     writer = PdfWriter.GetInstance(document, new FileStream(file_name, FileMode.Create));
                     document.Open();
                     document.SetMargins(10, 10, 10, 10);
@@ -205,7 +205,7 @@ namespace ReportesPDF.document
             {
                 column = new Phrase(header_table[i],table_header);
                 cell = new PdfPCell(column);
-                cell.BackgroundColor = BaseColor.LIGHT_GRAY;
+                cell.BackgroundColor = BaseColor.LightGray;
                 tabla.AddCell(cell);
             }
 
