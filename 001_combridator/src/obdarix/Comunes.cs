@@ -37,6 +37,7 @@ namespace com.bridator.obdarix
 		{
 			this.channel = null;
 			java.lang.System.@out.println("INIciando-....");
+			logger = com.bridator.util.LogSocketListener.getInstance();
 			this.channel = new Channel(host, port);
 			this.channel.connect();
 		}
@@ -1053,6 +1054,6 @@ namespace com.bridator.obdarix
 			return result;
 		}
 
-		private static LogSocketListener logger = null;
+		private static com.bridator.util.LogSocketListener logger = null;
 	}
 }

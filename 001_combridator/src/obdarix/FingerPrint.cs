@@ -5,7 +5,6 @@ using org.jpos.iso;
 using java.lang;
 using com.bridator.obdarix.dto;
 using com.bridator.obdarix.util;
-using com.bridator.constant;
 
 namespace com.bridator.obdarix
 {
@@ -38,7 +37,7 @@ namespace com.bridator.obdarix
             java.lang.System.@out.println("INIciando-....");
 
             // The logger is static, so assigning it here replaces it for every instance.
-            logger = com.bridator.obdarix.util.LogSocketListener.getInstance();
+            logger = com.bridator.util.LogSocketListener.getInstance();
             channel = new com.bridator.iso.Channel(host, port);
             java.lang.StringBuilder builder = new java.lang.StringBuilder().append(@class);
             string string_00 = " Conectando ";
@@ -94,7 +93,7 @@ namespace com.bridator.obdarix
             return error != 0;
         }
 
-        private static com.bridator.obdarix.util.LogSocketListener logger = null;
+        private static com.bridator.util.LogSocketListener logger = null;
 
 
 

@@ -4,7 +4,6 @@ using org.jpos.iso;
 using java.lang;
 using com.bridator.obdarix.dto;
 using com.bridator.obdarix.util;
-using com.bridator.constant;
 
 namespace com.bridator.obdarix {
     /// <summary>
@@ -110,7 +109,7 @@ namespace com.bridator.obdarix {
             return controlDispersionDTO;
         }
 
-        private static com.bridator.obdarix.util.LogSocketListener logger = null;
+        private static com.bridator.util.LogSocketListener logger = null;
     }
 }
 

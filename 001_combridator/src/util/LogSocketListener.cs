@@ -8,6 +8,22 @@ namespace com.bridator.util
     {
         internal PrintStream p;
         private Date d;
+        private static LogSocketListener instance;
+
+        /// <summary>
+        /// The shared listener, writing to System.out until its print stream is set.
+        /// </summary>
+        public static LogSocketListener getInstance()
+        {
+            lock (typeof(LogSocketListener))
+            {
+                if (instance == null)
+                {
+                    instance = new LogSocketListener();
+                }
+                return instance;
+            }
+        }
 
         public LogSocketListener(PrintStream p)
             : this()

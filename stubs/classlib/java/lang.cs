@@ -254,6 +254,7 @@ namespace java.lang
         public static string instancehelper_getMessage(global::System.Exception e) { return e is Throwable t ? t.getMessage() : e.Message; }
         public static string instancehelper_toString(global::System.Exception e) { return e is Throwable t ? t.toString() : e.GetType().FullName + ": " + e.Message; }
         public static void instancehelper_printStackTrace(global::System.Exception e) { System.err.println(StackTraceText(e)); }
+        public static void instancehelper_printStackTrace(global::System.Exception e, java.io.PrintStream s) { s.println(StackTraceText(e)); }
         private static string StackTraceText(global::System.Exception e)
         {
             var text = new global::System.Text.StringBuilder(instancehelper_toString(e));

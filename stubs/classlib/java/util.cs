@@ -73,7 +73,6 @@ namespace java.util
         public override int hashCode() { return (int)millis ^ (int)(millis >> 32); }
 
         /// <summary>The deprecated Date.parse: a date text read in the local time zone.</summary>
-        [System.Obsolete]
         public static long parse(string s)
         {
             if (!System.DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out System.DateTime t))

@@ -5,8 +5,6 @@ using com.bridator.logic;
 using com.bridator.util;
 using java.text;
 using org.jpos.iso;
-using org.jpos.iso.packager;
-using org.jpos.q2.iso;
 using org.jpos.util;
 
 

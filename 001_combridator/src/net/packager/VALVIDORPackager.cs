@@ -1,7 +1,6 @@
 using java.lang;
 
 using org.jpos.iso;
-using org.jpos.iso.packager;
 
 
 namespace com.bridator.net.packager
@@ -25,12 +24,12 @@ namespace com.bridator.net.packager
 			setFieldPackager(fld);
 		}
 
-		protected internal override bool emitBitMap()
+		protected override bool emitBitMap()
 		{
 			return false;
 		}
 
-		protected internal override int getFirstField()
+		protected override int getFirstField()
 		{
 			// Unpacking starts at 2 because with no bitmap, 0 and 1 are not separate entries.
 			return 2;

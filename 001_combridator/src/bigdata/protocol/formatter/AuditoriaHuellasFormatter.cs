@@ -149,6 +149,13 @@ namespace com.bridator.bigdata.protocol.formatter
 			AuditoriaHuellasFormatter.prop = ReadPropertiesFile.getInstance();
 		}
 
+		/// <summary>
+		/// Called before an instance is built: calling it runs the static initializer above first.
+		/// </summary>
+		public static void gf()
+		{
+		}
+
 		private static LogSocketListener logger;
 
 		private VALVIDORConnection aCon;

@@ -4,7 +4,6 @@ using java.text;
 using java.sql;
 using com.bridator.bigdata.protocol;
 using com.bridator.connection;
-using com.bridator.dispatcher;
 using com.bridator.util;
 using org.jpos.iso;
 
@@ -26,6 +25,13 @@ namespace com.bridator.bigdata.protocol.formatter
 		{
 			ConsultarHuellaFormatter.logger = null;
 			ConsultarHuellaFormatter.prop = ReadPropertiesFile.getInstance();
+		}
+
+		/// <summary>
+		/// Called before an instance is built: calling it runs the static initializer above first.
+		/// </summary>
+		public static void ge()
+		{
 		}
 
 		public ConsultarHuellaFormatter(VALVIDORConnection aCon)

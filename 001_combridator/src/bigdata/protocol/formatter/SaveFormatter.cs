@@ -6,7 +6,6 @@ using java.util.logging;
 using java.sql;
 using com.bridator.bigdata.protocol;
 using com.bridator.connection;
-using com.bridator.dispatcher;
 using com.bridator.util;
 using org.apache.commons.codec.binary;
 using org.jpos.iso;
@@ -35,6 +34,13 @@ namespace com.bridator.bigdata.protocol.formatter
 		{
 			SaveFormatter.logger = null;
 			SaveFormatter.prop = ReadPropertiesFile.getInstance();
+		}
+
+		/// <summary>
+		/// Called before an instance is built: calling it runs the static initializer above first.
+		/// </summary>
+		public static void gd()
+		{
 		}
 
 		public SaveFormatter(VALVIDORConnection aCon)

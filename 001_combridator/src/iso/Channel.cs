@@ -1,0 +1,92 @@
+using com.bridator.bigdata.protocol.packager;
+using IKVM.Attributes;
+using org.jpos.iso;
+using org.jpos.iso.channel;
+
+namespace com.bridator.iso
+{
+	/// <summary>
+	/// One connection to the transaction switch over PADChannel with BDataPackager: send a
+	/// request and wait for its answer. A channel that is not connected, or an answer that does
+	/// not come (the switch closes the connection or the timeout passes), gives a null answer,
+	/// which the callers treat as no reply.
+	/// </summary>
+	public class Channel : java.lang.Object
+	{
+		private const int DEFAULT_TIMEOUT = 30000;
+
+		private string host;
+
+		private int port;
+
+		private int timeout;
+
+		private PADChannel channel;
+
+		public Channel(string host, int port)
+		{
+			this.host = host;
+			this.port = port;
+			this.timeout = DEFAULT_TIMEOUT;
+			this.channel = null;
+		}
+
+		/// <summary>
+		/// Milliseconds that connect and the wait for an answer may take; applies from the next
+		/// connect.
+		/// </summary>
+		public virtual void setTimeout(int timeout)
+		{
+			this.timeout = timeout;
+		}
+
+		/// <summary>
+		/// Fails with an IOException when the switch cannot be reached.
+		/// </summary>
+		[Throws(new string[] { "java.io.IOException" })]
+		public virtual void connect()
+		{
+			PADChannel padChannel = new PADChannel(host, port, new BDataPackager());
+			padChannel.setTimeout(timeout);
+			padChannel.connect();
+			channel = padChannel;
+		}
+
+		/// <summary>
+		/// A request that cannot be packed or sent fails; an answer that does not come is null.
+		/// </summary>
+		[Throws(new string[] { "org.jpos.iso.ISOException", "java.io.IOException" })]
+		public virtual ISOMsg sendAndReceive(ISOMsg request)
+		{
+			lock (this)
+			{
+				if (channel == null || !channel.isConnected())
+				{
+					return null;
+				}
+				channel.send(request);
+				try
+				{
+					return channel.receive();
+				}
+				catch (java.io.IOException)
+				{
+					// End of stream or timeout: the receive has closed the channel.
+					return null;
+				}
+			}
+		}
+
+		[Throws(new string[] { "java.io.IOException" })]
+		public virtual void disconnect()
+		{
+			lock (this)
+			{
+				if (channel != null && channel.isConnected())
+				{
+					channel.disconnect();
+				}
+			}
+		}
+	}
+}
