@@ -19,25 +19,13 @@ namespace com.bridator.iso
 
 		private int port;
 
-		private int timeout;
-
 		private PADChannel channel;
 
 		public Channel(string host, int port)
 		{
 			this.host = host;
 			this.port = port;
-			this.timeout = DEFAULT_TIMEOUT;
 			this.channel = null;
-		}
-
-		/// <summary>
-		/// Milliseconds that connect and the wait for an answer may take; applies from the next
-		/// connect.
-		/// </summary>
-		public virtual void setTimeout(int timeout)
-		{
-			this.timeout = timeout;
 		}
 
 		/// <summary>
@@ -47,7 +35,7 @@ namespace com.bridator.iso
 		public virtual void connect()
 		{
 			PADChannel padChannel = new PADChannel(host, port, new BDataPackager());
-			padChannel.setTimeout(timeout);
+			padChannel.setTimeout(DEFAULT_TIMEOUT);
 			padChannel.connect();
 			channel = padChannel;
 		}
