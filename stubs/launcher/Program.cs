@@ -28,7 +28,7 @@ string[] rest = args.Skip(next + 1).ToArray();
 
 foreach (string dll in Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
 {
-    try { AssemblyLoadContextLoad(dll); } catch (BadImageFormatException) { }
+    try { LoadFromClassPath(dll); } catch (BadImageFormatException) { }
 }
 Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className)).FirstOrDefault(t => t != null);
 if (type == null)
@@ -42,7 +42,7 @@ try
     if (typeof(org.apache.commons.daemon.Daemon).IsAssignableFrom(type))
     {
         var daemon = (org.apache.commons.daemon.Daemon)Activator.CreateInstance(type);
-        daemon.init(new Context(rest));
+        daemon.init(new Context());
         daemon.start();
         var stopped = new ManualResetEventSlim();
         using var term = PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => { c.Cancel = true; stopped.Set(); });
@@ -69,16 +69,11 @@ catch (Exception e)
     return 1;
 }
 
-static void AssemblyLoadContextLoad(string path)
+static void LoadFromClassPath(string path)
 {
     string name = AssemblyName.GetAssemblyName(path).Name;
     if (!AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == name))
         Assembly.LoadFrom(path);
 }
 
-sealed class Context : org.apache.commons.daemon.DaemonContext
-{
-    private readonly string[] arguments;
-    public Context(string[] arguments) { this.arguments = arguments; }
-    public string[] getArguments() { return arguments; }
-}
+sealed class Context : org.apache.commons.daemon.DaemonContext { }

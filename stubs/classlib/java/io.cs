@@ -11,7 +11,6 @@ namespace java.io
         public object __n419d09ce27d40ccf8a2fb2a7;
         public interface __Interface { }
         public static Serializable Cast(object o) { Serializable s; s.__n419d09ce27d40ccf8a2fb2a7 = o; return s; }
-        public object ToObject() { return __n419d09ce27d40ccf8a2fb2a7; }
     }
 
     public interface Closeable { void close(); }
@@ -66,7 +65,6 @@ namespace java.io
         public override void write(int b) { buffer.WriteByte((byte)b); }
         public override void write(byte[] b, int off, int len) { buffer.Write(b, off, len); }
         public byte[] toByteArray() { return buffer.ToArray(); }
-        public int size() { return (int)buffer.Length; }
         public override string toString() { return Encoding.UTF8.GetString(buffer.ToArray()); }
     }
 
@@ -231,7 +229,6 @@ namespace java.io
     {
         private readonly StringBuilder buffer = new StringBuilder();
         public void write(char[] cbuf, int off, int len) { buffer.Append(cbuf, off, len); }
-        public void write(string s) { buffer.Append(s); }
         public void close() { }
         public override string toString() { return buffer.ToString(); }
     }

@@ -11,7 +11,6 @@ namespace java.lang
     {
         public virtual string toString() { return getClass().getName() + "@" + hashCode().ToString("x"); }
         public override string ToString() { return toString(); }
-        public virtual bool equals(object o) { return ReferenceEquals(this, o); }
         public virtual int hashCode() { return global::System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
         public Class getClass() { return new Class(GetType()); }
     }
@@ -21,7 +20,6 @@ namespace java.lang
         internal readonly global::System.Type type;
         public Class(global::System.Type type) { this.type = type; }
         public string getName() { return type.FullName; }
-        public string getSimpleName() { return type.Name; }
         public override string toString() { return (type.IsInterface ? "interface " : "class ") + getName(); }
     }
 
@@ -96,16 +94,12 @@ namespace java.lang
     {
         protected readonly global::System.Text.StringBuilder sb;
         protected AbstractStringBuilder(int capacity) { sb = new global::System.Text.StringBuilder(capacity); }
-        public int length() { return sb.Length; }
-        public char charAt(int i) { return sb[i]; }
         public override string toString() { return sb.ToString(); }
     }
 
     public sealed class StringBuilder : AbstractStringBuilder
     {
         public StringBuilder() : base(16) { }
-        public StringBuilder(int capacity) : base(capacity) { }
-        public StringBuilder(string s) : base(16) { sb.Append(s); }
         public StringBuilder append(object o) { sb.Append(String.Convert(o)); return this; }
         public StringBuilder append(string s) { sb.Append(s ?? "null"); return this; }
         public StringBuilder append(char c) { sb.Append(c); return this; }
@@ -119,7 +113,6 @@ namespace java.lang
     {
         public StringBuffer() : base(16) { }
         public StringBuffer(int capacity) : base(capacity) { }
-        public StringBuffer(string s) : base(16) { sb.Append(s); }
         public StringBuffer append(object o) { lock (sb) sb.Append(String.Convert(o)); return this; }
         public StringBuffer append(string s) { lock (sb) sb.Append(s ?? "null"); return this; }
         public StringBuffer append(char c) { lock (sb) sb.Append(c); return this; }
@@ -128,13 +121,7 @@ namespace java.lang
         public StringBuffer append(double d) { lock (sb) sb.Append(Double.toString(d)); return this; }
     }
 
-    public abstract class Number : Object
-    {
-        public abstract int intValue();
-        public abstract double doubleValue();
-    }
-
-    public sealed class Integer : Number
+    public sealed class Integer : Object
     {
         private readonly int value;
         public Integer(int value) { this.value = value; }
@@ -147,17 +134,11 @@ namespace java.lang
         public static Integer valueOf(int i) { return new Integer(i); }
         public static string toString(int i) { return i.ToString(CultureInfo.InvariantCulture); }
         public static string toHexString(int i) { return i.ToString("x"); }
-        public override int intValue() { return value; }
-        public override double doubleValue() { return value; }
         public override string toString() { return toString(value); }
-        public override bool equals(object o) { return o is Integer other && other.value == value; }
-        public override int hashCode() { return value; }
     }
 
-    public sealed class Double : Number
+    public static class Double
     {
-        private readonly double value;
-        public Double(double value) { this.value = value; }
         public static double parseDouble(string s)
         {
             string t = s == null ? null : String.instancehelper_trim(s);
@@ -184,9 +165,6 @@ namespace java.lang
             string r = d.ToString("R", CultureInfo.InvariantCulture);
             return r.Contains(".") ? r : r + ".0";
         }
-        public override int intValue() { return (int)value; }
-        public override double doubleValue() { return value; }
-        public override string toString() { return toString(value); }
     }
 
     public static class Byte
@@ -213,7 +191,6 @@ namespace java.lang
             lock (properties) { string old = getProperty(key); properties[key] = value; return old; }
         }
         public static long currentTimeMillis() { return global::System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(); }
-        public static void setOut(java.io.PrintStream p) { @out = p; }
     }
 
     public class Thread : Object, Runnable
@@ -222,31 +199,25 @@ namespace java.lang
         private global::System.Threading.Thread thread;
         public Thread() { }
         public Thread(Runnable target) { this.target = target; }
-        public Thread(Runnable target, string name) : this(target) { this.name = name; }
-        private readonly string name;
         public virtual void run() { target?.run(); }
         public void start()
         {
-            thread = new global::System.Threading.Thread(run) { IsBackground = true, Name = name };
+            thread = new global::System.Threading.Thread(run) { IsBackground = true };
             thread.Start();
         }
-        public void join() { thread?.Join(); }
         public static void sleep(long millis) { global::System.Threading.Thread.Sleep(global::System.TimeSpan.FromMilliseconds(millis)); }
     }
 
     public class Throwable : global::System.Exception
     {
         private readonly string message;
-        private readonly global::System.Exception cause;
         public Throwable() : base(null) { }
         public Throwable(string message) : base(message) { this.message = message; }
-        public Throwable(string message, global::System.Exception cause) : base(message, cause) { this.message = message; this.cause = cause; }
-        public Throwable(global::System.Exception cause) : base(cause?.ToString(), cause) { message = cause == null ? null : instancehelper_toString(cause); this.cause = cause; }
+        public Throwable(string message, global::System.Exception cause) : base(message, cause) { this.message = message; }
+        public Throwable(global::System.Exception cause) : base(cause?.ToString(), cause) { message = cause == null ? null : instancehelper_toString(cause); }
         protected Throwable(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context) : base(info, context) { message = Message; }
         public virtual string getMessage() { return message; }
-        public virtual string getLocalizedMessage() { return getMessage(); }
-        public global::System.Exception getCause() { return cause; }
-        public virtual string toString() { return GetType().FullName + (getLocalizedMessage() != null ? ": " + getLocalizedMessage() : ""); }
+        public virtual string toString() { return GetType().FullName + (getMessage() != null ? ": " + getMessage() : ""); }
         public override string ToString() { return toString(); }
         public void printStackTrace() { instancehelper_printStackTrace(this); }
         public void printStackTrace(java.io.PrintStream s) { s.println(StackTraceText(this)); }

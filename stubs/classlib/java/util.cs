@@ -7,7 +7,7 @@ namespace java.util
 {
     public interface Collection { int size(); bool add(object o); }
     public interface List : Collection { object get(int index); }
-    public interface Map { object get(object key); object put(object key, object value); int size(); bool containsKey(object key); }
+    public interface Map { object get(object key); object put(object key, object value); int size(); }
 
     public class ArrayList : java.lang.Object, List
     {
@@ -19,35 +19,19 @@ namespace java.util
             if (index < 0 || index >= items.Count) throw new java.lang.IndexOutOfBoundsException("Index: " + index + ", Size: " + items.Count);
             return items[index];
         }
-        public bool isEmpty() { return items.Count == 0; }
-        public override string toString() { return "[" + string.Join(", ", items.ConvertAll(java.lang.String.valueOf)) + "]"; }
     }
 
     public abstract class AbstractMap : java.lang.Object, Map
     {
         private readonly Dictionary<object, object> entries = new Dictionary<object, object>();
-        private object nullKeyValue;
-        private bool hasNullKey;
-        public virtual object get(object key)
-        {
-            if (key == null) return nullKeyValue;
-            return entries.TryGetValue(key, out object v) ? v : null;
-        }
+        public virtual object get(object key) { return entries.TryGetValue(key, out object v) ? v : null; }
         public virtual object put(object key, object value)
         {
             object old = get(key);
-            if (key == null) { nullKeyValue = value; hasNullKey = true; }
-            else entries[key] = value;
+            entries[key] = value;
             return old;
         }
-        public virtual bool containsKey(object key) { return key == null ? hasNullKey : entries.ContainsKey(key); }
-        public virtual int size() { return entries.Count + (hasNullKey ? 1 : 0); }
-        public override string toString()
-        {
-            var parts = new System.Collections.Generic.List<string>();
-            foreach (var e in entries) parts.Add(java.lang.String.valueOf(e.Key) + "=" + java.lang.String.valueOf(e.Value));
-            return "{" + string.Join(", ", parts) + "}";
-        }
+        public virtual int size() { return entries.Count; }
     }
 
     public class HashMap : AbstractMap { }
@@ -69,8 +53,6 @@ namespace java.util
             string zone = System.TimeZoneInfo.Local.Id == "Etc/UTC" || System.TimeZoneInfo.Local.Id == "UTC" ? "UTC" : System.TimeZoneInfo.Local.StandardName;
             return t.ToString("ddd MMM dd HH:mm:ss", CultureInfo.InvariantCulture) + " " + zone + " " + t.Year;
         }
-        public override bool equals(object o) { return o is Date d && d.millis == millis; }
-        public override int hashCode() { return (int)millis ^ (int)(millis >> 32); }
 
         /// <summary>The deprecated Date.parse: a date text read in the local time zone.</summary>
         public static long parse(string s)
@@ -87,7 +69,6 @@ namespace java.util
         public static Calendar getInstance() { return new Calendar(); }
         public long getTimeInMillis() { return millis; }
         public Date getTime() { return new Date(millis); }
-        public void setTime(Date date) { millis = date.getTime(); }
     }
 
     /// <summary>Splits on any of the delimiter characters, dropping empty tokens.</summary>
@@ -96,7 +77,6 @@ namespace java.util
         private readonly string[] tokens;
         private int next;
         public StringTokenizer(string str, string delim) { tokens = str.Split(delim.ToCharArray(), System.StringSplitOptions.RemoveEmptyEntries); }
-        public StringTokenizer(string str) : this(str, " \t\n\r\f") { }
         public int countTokens() { return tokens.Length - next; }
         public bool hasMoreTokens() { return next < tokens.Length; }
         public string nextToken()
@@ -113,7 +93,7 @@ namespace java.util.logging
 {
     public class Level : java.lang.Object
     {
-        public static readonly Level SEVERE = new Level("SEVERE"), WARNING = new Level("WARNING"), INFO = new Level("INFO");
+        public static readonly Level SEVERE = new Level("SEVERE");
         private readonly string name;
         private Level(string name) { this.name = name; }
         public override string toString() { return name; }
@@ -132,7 +112,6 @@ namespace java.util.logging
             java.lang.System.err.println(text);
             if (thrown != null) java.lang.Throwable.instancehelper_printStackTrace(thrown);
         }
-        public void log(Level level, string msg) { log(level, msg, null); }
     }
 }
 
@@ -140,9 +119,7 @@ namespace java.text
 {
     public class ParseException : java.lang.Exception
     {
-        private readonly int errorOffset;
-        public ParseException(string message, int errorOffset) : base(message) { this.errorOffset = errorOffset; }
-        public int getErrorOffset() { return errorOffset; }
+        public ParseException(string message) : base(message) { }
     }
 
     public abstract class DateFormat : java.lang.Object
@@ -163,9 +140,8 @@ namespace java.text
             string p = pattern.Contains("y") ? pattern : "yyyy" + pattern;
             string s = pattern.Contains("y") ? source : "1970" + source;
             if (source == null || !System.DateTime.TryParseExact(s, p, CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out System.DateTime t))
-                throw new ParseException("Unparseable date: \"" + source + "\"", 0);
+                throw new ParseException("Unparseable date: \"" + source + "\"");
             return new java.util.Date(java.util.Date.FromLocal(t));
         }
-        public string toPattern() { return pattern; }
     }
 }

@@ -29,10 +29,7 @@ namespace org.apache.commons.codec.binary
 
 namespace org.apache.commons.daemon
 {
-    public interface DaemonContext
-    {
-        string[] getArguments();
-    }
+    public interface DaemonContext { }
 
     public interface Daemon
     {
