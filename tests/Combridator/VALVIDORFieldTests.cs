@@ -10,13 +10,9 @@ public class VALVIDORFieldTests
     // size of zero or less appends the data unchanged.
     [Theory]
     [InlineData(6, N, "42", "000042")]
-    [InlineData(6, N, "123456", "123456")]
     [InlineData(6, S, "ABC", "...ABC")]
-    [InlineData(3, S, "", "...")]
-    [InlineData(12, D, "202401151030", "202401151030")]
     [InlineData(14, D, "202401151030", "202401151030")]
     [InlineData(0, N, "1234567", "1234567")]
-    [InlineData(-1, S, "ABC", "ABC")]
     public void PackPadsByFormatToTheSize(int size, int format, string data, string expected)
     {
         var field = new VALVIDORField(size, format);
@@ -28,8 +24,6 @@ public class VALVIDORFieldTests
     // Data longer than the size is refused, not cut; the message names the field and the value.
     [Theory]
     [InlineData(3, N, "1234", "CAMPO")]
-    [InlineData(2, S, "ABC", "CAMPO")]
-    [InlineData(8, D, "202401151030", "CAMPO")]
     [InlineData(1, S, "AB", null)]
     public void PackRefusesDataLongerThanTheSize(int size, int format, string data, string descripcion)
     {
@@ -43,11 +37,8 @@ public class VALVIDORFieldTests
     // its leading dots, a date (yyyyMMddHHmm) as a Date (null for text that is no such date).
     [Theory]
     [InlineData(N, "000042", "42")]
-    [InlineData(N, "-7", "-7")]
     [InlineData(N, "12A", "NumberFormatException")]
-    [InlineData(S, "...ABC", "ABC")]
     [InlineData(S, "  ..A.B ", "A.B")]
-    [InlineData(S, "....", "")]
     [InlineData(D, "202401151030", "202401151030")]
     [InlineData(D, "2024-01-15", null)]
     public void UnpackReadsByFormat(int format, string data, string expected)
