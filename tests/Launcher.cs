@@ -1,5 +1,8 @@
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
 
 /// <summary>Runs the launcher (stubs/launcher) as a user would: launcher [-D...] ClassName [args].</summary>
 static class Launcher
@@ -10,6 +13,21 @@ static class Launcher
         info.ArgumentList.Add(Path.Combine(System.AppContext.BaseDirectory, "launcher.dll"));
         foreach (string a in args) info.ArgumentList.Add(a);
         return Process.Start(info);
+    }
+
+    [DllImport("libc")] static extern int kill(int pid, int sig);
+
+    /// <summary>SIGTERM, as a service manager stops a daemon.</summary>
+    public static void Terminate(Process p) { kill(p.Id, 15); }
+
+    /// <summary>A port that nothing listens on.</summary>
+    public static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
     }
 
     public static (int exit, string output) Run(params string[] args)

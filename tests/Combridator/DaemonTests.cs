@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Runtime.InteropServices;
 using com.bridator.net.packager;
 using com.bridator.util;
 using org.jpos.iso;
@@ -18,17 +17,6 @@ public class StartHelper : java.lang.Object, IHelper
 [Collection("database")]
 public class DaemonTests
 {
-    [DllImport("libc")] static extern int kill(int pid, int sig);
-
-    static int FreePort()
-    {
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return port;
-    }
-
     static string Send(int port, string text)
     {
         var channel = new PADChannel("127.0.0.1", port, new VALVIDORPackager());
@@ -45,7 +33,7 @@ public class DaemonTests
     [Fact]
     public void DaemonServesItsServersAnswersAndRoutesThenStops()
     {
-        int caja = FreePort(), otra = FreePort();
+        int caja = Launcher.FreePort(), otra = Launcher.FreePort();
         string logs = Directory.CreateTempSubdirectory().FullName + "/";
         string config = Path.Combine(logs, "valvidor.properties");
         File.WriteAllText(config, File.ReadAllText(Database.ConfigFile) + "\nvalvidor.start.helper=StartHelper\nvalvidor.stop.helper=StartHelper \n");
@@ -74,7 +62,7 @@ public class DaemonTests
         }
         catch { daemon.Kill(); Console.WriteLine(output); throw; }
 
-        kill(daemon.Id, 15);
+        Launcher.Terminate(daemon);
         Assert.True(daemon.WaitForExit(60000));
         daemon.WaitForExit();
         string text = output.ToString();

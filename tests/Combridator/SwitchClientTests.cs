@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -19,10 +18,7 @@ public sealed class Switch : IDisposable
 
     public Switch(string replyFile)
     {
-        var free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        Port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
+        Port = Launcher.FreePort();
         var info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
         foreach (string a in new[] { Path.Combine(AppContext.BaseDirectory, "switch.dll"), Port.ToString(), replyFile }) info.ArgumentList.Add(a);
         process = Process.Start(info);
@@ -244,11 +240,7 @@ public class SwitchClientTests : IClassFixture<Switches>
         Assert.Equal(("99", "NO se establecio conexion con el servidor"), (d.getResponse(), d.getError()));
         d = new ControlDispersion(Host, sw.Silent.Port).ConsultarDispersion("TER01");
         Assert.Equal(("99", "NO se establecio conexion con el servidor"), (d.getResponse(), d.getError()));
-        var closed = new TcpListener(IPAddress.Loopback, 0);
-        closed.Start();
-        int port = ((IPEndPoint)closed.LocalEndpoint).Port;
-        closed.Stop();
-        Assert.ThrowsAny<Exception>(() => new ControlDispersion(Host, port));
+        Assert.ThrowsAny<Exception>(() => new ControlDispersion(Host, Launcher.FreePort()));
     }
 
     [Fact]

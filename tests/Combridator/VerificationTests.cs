@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
-using System.Net;
 using System.Net.Sockets;
-using System.Runtime.InteropServices;
 using System.Text;
 using com.bridator.bigdata.protocol.client;
 using com.bridator.bigdata.protocol.packager;
@@ -12,18 +10,13 @@ using org.jpos.iso.channel;
 /// <summary>The verification service as the launcher starts it: up until its port accepts, stopped by SIGTERM.</summary>
 public sealed class VerificationServiceProcess : IDisposable
 {
-    [DllImport("libc")] static extern int kill(int pid, int sig);
-
     public readonly int Port;
     public readonly StringBuilder Output = new StringBuilder();
     private readonly Process process;
 
     public VerificationServiceProcess()
     {
-        var free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        Port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
+        Port = Launcher.FreePort();
         process = Launcher.Start("-Dconfig.file=" + Database.ConfigFile, "-Dconfig.port=" + Port, "com.bridator.bigdata.protocol.VerificationService");
         process.OutputDataReceived += (s, e) => { lock (Output) Output.AppendLine(e.Data); };
         process.ErrorDataReceived += (s, e) => { lock (Output) Output.AppendLine(e.Data); };
@@ -39,7 +32,7 @@ public sealed class VerificationServiceProcess : IDisposable
 
     public void Dispose()
     {
-        if (!process.HasExited) kill(process.Id, 15);
+        if (!process.HasExited) Launcher.Terminate(process);
         if (!process.WaitForExit(30000)) { process.Kill(); throw new Exception("no exit on SIGTERM:\n" + Output); }
         process.WaitForExit();
         process.Dispose();

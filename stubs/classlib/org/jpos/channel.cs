@@ -51,9 +51,6 @@ namespace org.jpos.iso
             packager = p;
         }
 
-        public virtual void setPackager(ISOPackager p) { packager = p; }
-        public virtual ISOPackager getPackager() { return packager; }
-
         /// <summary>Milliseconds that connect, send and receive wait; 0 waits for ever.</summary>
         public virtual void setTimeout(int timeout)
         {
@@ -233,7 +230,7 @@ namespace org.jpos.iso
         {
             this.port = port;
             template = clientSide as BaseChannel ?? throw new java.lang.IllegalArgumentException("the server channel must be a BaseChannel");
-            this.pool = pool ?? new ThreadPool(1, 100);
+            this.pool = pool;
             serverSocket = new TcpListener(IPAddress.Any, port);
             try { serverSocket.Start(); }
             catch (SocketException e) { throw new java.net.SocketException("port " + port + ": " + e.Message); }
