@@ -56,7 +56,7 @@ public class DaemonTests
         Assert.Equal("003|", Send(caja, "800|100020|"));
         // code 42 goes to the formatter LISTENER.PROCESOS names: its answer is its copy of the request
         Assert.Equal("200|42|", Send(caja, "200|42|"));
-        Assert.Null(Send(caja, "200|43|"));
+        Assert.Equal("003|", Send(caja, "200|43|"));
         Assert.Equal("003|", Send(otra, "200|42|"));
         Assert.Contains("iso-server-OTRA", File.ReadAllText(Directory.GetFiles(logs, "OTRA_*.log")[0]));
         }

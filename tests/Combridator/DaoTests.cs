@@ -65,7 +65,7 @@ public class DaoTests
     }
 
     [Fact]
-    public void DatabaseErrorIsPrintedAndGivesNull()
+    public void DatabaseErrorIsPrinted()
     {
         java.sql.Connection closed = Database.Connect();
         closed.close();
@@ -74,7 +74,7 @@ public class DaoTests
         java.lang.System.err = new java.io.PrintStream(err);
         try
         {
-            Assert.Null(new ServerDAO(closed).listar());
+            Assert.Throws<java.sql.SQLException>(() => new ServerDAO(closed).listar());
             Assert.Null(new FormatterDAO(closed).consultar(3));
         }
         finally { java.lang.System.err = saved; }

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -206,9 +207,9 @@ public class SwitchClientTests : IClassFixture<Switches>
     }
 
     [Fact]
-    public void RequestsWhoseReplyIsNotRead()
+    public void CheckAceptacionAndSendSMS()
     {
-        Assert.False(C(sw.Ok).checkAceptacion(user, "T1"));
+        Assert.True(C(sw.Ok).checkAceptacion(user, "T1"));
         Assert.True(Got(sw.Ok, "3='881008' 7=now 11='111111' 32='COM01' 63='T1'"));
         Assert.False(C(sw.Ok).sendSMS("3001234567", "SU CLAVE ES 1234", "99"));
         Assert.True(Got(sw.Ok, "3='100300' 7=now 11='111111' 37='000000000099' 63='SU CLAVE ES 1234' 123=<10 bytes>"));
@@ -219,6 +220,23 @@ public class SwitchClientTests : IClassFixture<Switches>
     {
         Assert.False(new FingerPrint(Host, sw.Ok.Port).enrolar(new byte[1234]));
         Assert.True(Got(sw.Ok, "3='000000' 120=<1234 bytes>"));
+        // data longer than field 120 takes is an error
+        Assert.True(new FingerPrint(Host, sw.Ok.Port).enrolar(new byte[1000000]));
+    }
+
+    [Fact]
+    public void ClientsBuiltOnAChannelBeforeAnyOtherLogToo()
+    {
+        // as in a process where no host-and-port constructor has run yet
+        foreach (Type type in new[] { typeof(Comunes), typeof(FingerPrint) })
+            type.GetField("logger", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        var channel = new com.bridator.iso.Channel(Host, sw.Ok.Port);
+        channel.connect();
+        Assert.Equal("123456", new Comunes(channel).leeIAC("4157709998001234" + "8020123456" + "39020000012345" + "9620261231").getRef1());
+        channel.connect();
+        // data shorter than 999 bytes
+        Assert.False(new FingerPrint(channel).enrolar(new byte[500]));
+        Assert.True(Got(sw.Ok, "3='000000' 120=<500 bytes>"));
     }
 
     [Fact]

@@ -7,9 +7,10 @@ public class UtilityTests
 {
     [Theory]
     [InlineData("009|500|123||05331496|1", new[] { "009", "500", "123", "", "05331496", "1" })]
-    [InlineData("810|100|", new[] { "810", "100", null })]
+    [InlineData("810|100|", new[] { "810", "100", "" })]
+    [InlineData("|500|", new[] { "", "500", "" })]
     [InlineData("800", new[] { "800" })]
-    public void SepararComplexKeepsEmptyFieldsAndLeavesTrailingSlotNull(string data, string[] expected)
+    public void SepararComplexKeepsEmptyFields(string data, string[] expected)
     {
         Assert.Equal(expected, StringUtil.separarComplex(data, "|"));
         Assert.Equal(expected, Obdarix.StringUtil.separarComplex(data, "|"));

@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics;
+using System.IO;
+using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Text;
 using com.bridator.bigdata.protocol.client;
 using com.bridator.bigdata.protocol.packager;
@@ -99,6 +102,41 @@ public class VerificationTests : IClassFixture<VerificationServiceProcess>
         Assert.Equal("NO EXISTE EL ID DE HUELLA", client.consultarHuella("999999999").getError());
         client.disconnect();
         Assert.Equal("ERROR NO ESTA CONECTADO CON EL SISTEMA DE VERIFICACION", client.consultarHuella("1").getError());
+    }
+
+    [Fact]
+    public void FailedExchangesAreReportedAndKeepTheFingerprintOutOfTheLog()
+    {
+        // a peer that takes each request and closes the connection without an answer
+        var peer = new TcpListener(IPAddress.Loopback, 0);
+        peer.Start();
+        Task.Run(() =>
+        {
+            try
+            {
+                while (true)
+                    using (NetworkStream s = peer.AcceptTcpClient().GetStream())
+                    {
+                        byte[] length = new byte[4];
+                        s.ReadExactly(length);
+                        s.ReadExactly(new byte[System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(length)]);
+                    }
+            }
+            catch (Exception) { }
+        });
+        VerifyClient Client() { var c = new VerifyClient("127.0.0.1", ((IPEndPoint)peer.LocalEndpoint).Port); Assert.True(c.connect()); return c; }
+        string documento = "D" + DateTime.Now.Ticks;
+        byte[] template = Encoding.ASCII.GetBytes("T" + documento);
+
+        Assert.Equal(0, Client().guardarHuella(documento, template, template, template, template));
+        Assert.Equal("ERROR CONSULTANDO LA HUELLA", Client().consultarHuella("1").getError());
+        Assert.False(Client().auditoria("1", template, template));
+        peer.Stop();
+        foreach (string log in Directory.GetFiles("/var/local/core/logs", "VERIFYCLIENT__*"))
+        {
+            Assert.DoesNotContain(documento, File.ReadAllText(log));
+            Assert.DoesNotContain(Convert.ToBase64String(template), File.ReadAllText(log));
+        }
     }
 
     [Fact]

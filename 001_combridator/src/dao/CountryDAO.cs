@@ -49,18 +49,22 @@ namespace com.bridator.dao
 			// Columns are bound by position, so the value order must match the table's column
 			// order: id, name, state.
 			PreparedStatement statement = this.con.prepareStatement("INSERT INTO \"TRANSACTIONAL\".\"COUNTRY\" VALUES(?,?,?)");
-			statement.setString(1, dto.getId());
-			statement.setString(2, dto.getName());
-			// The active flag is stored as a single character.
-			statement.setString(3, dto.isState() ? "Y" : "N");
-			int rows = statement.executeUpdate();
-			// A SQLException from executeUpdate leaves this method before close(), so the
-			// statement stays open in that case.
-			if (rows > 0)
+			try
 			{
-				value = 1;
+				statement.setString(1, dto.getId());
+				statement.setString(2, dto.getName());
+				// The active flag is stored as a single character.
+				statement.setString(3, dto.isState() ? "Y" : "N");
+				int rows = statement.executeUpdate();
+				if (rows > 0)
+				{
+					value = 1;
+				}
 			}
-			((Statement)statement).close();
+			finally
+			{
+				((Statement)statement).close();
+			}
 			return value != 0;
 		}
 
@@ -80,16 +84,22 @@ namespace com.bridator.dao
 			// The id is both the new COUN_ID value and the WHERE key, so this call never changes a
 			// record's id; it returns false when no row has that id.
 			PreparedStatement statement = this.con.prepareStatement("UPDATE \"TRANSACTIONAL\".\"COUNTRY\" SET \"COUN_ID\"=?,\"COUN_NAME\"=?,\"COUN_STATE\"=? WHERE \"COUN_ID\"=?");
-			statement.setString(1, dto.getId());
-			statement.setString(2, dto.getName());
-			statement.setString(3, dto.isState() ? "Y" : "N");
-			statement.setString(4, dto.getId());
-			int rows = statement.executeUpdate();
-			if (rows > 0)
+			try
 			{
-				value = 1;
+				statement.setString(1, dto.getId());
+				statement.setString(2, dto.getName());
+				statement.setString(3, dto.isState() ? "Y" : "N");
+				statement.setString(4, dto.getId());
+				int rows = statement.executeUpdate();
+				if (rows > 0)
+				{
+					value = 1;
+				}
 			}
-			((Statement)statement).close();
+			finally
+			{
+				((Statement)statement).close();
+			}
 			return value != 0;
 		}
 
@@ -108,13 +118,19 @@ namespace com.bridator.dao
 			int value = 0;
 			// Only the id of the DTO is used; a missing id yields false rather than an error.
 			PreparedStatement statement = this.con.prepareStatement("DELETE FROM \"TRANSACTIONAL\".\"COUNTRY\" WHERE \"COUN_ID\"=?");
-			statement.setString(1, dto.getId());
-			int rows = statement.executeUpdate();
-			if (rows > 0)
+			try
 			{
-				value = 1;
+				statement.setString(1, dto.getId());
+				int rows = statement.executeUpdate();
+				if (rows > 0)
+				{
+					value = 1;
+				}
 			}
-			((Statement)statement).close();
+			finally
+			{
+				((Statement)statement).close();
+			}
 			return value != 0;
 		}
 
@@ -133,19 +149,25 @@ namespace com.bridator.dao
 			CountryDTO result = null;
 			// COUN_ID is treated as unique: only the first matching row is read.
 			PreparedStatement statement = this.con.prepareStatement("SELECT * FROM \"TRANSACTIONAL\".\"COUNTRY\" WHERE \"COUN_ID\"=?");
-			statement.setString(1, id);
-			ResultSet resultSet = statement.executeQuery();
-			if (resultSet.next())
+			try
 			{
-				result = new CountryDTO();
-				result.setId(resultSet.getString("COUN_ID"));
-				result.setName(resultSet.getString("COUN_NAME"));
-				// The flag is true only when the stored text equals "Y", as insert and update
-				// write it.
-				result.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), (object)"Y"));
+				statement.setString(1, id);
+				ResultSet resultSet = statement.executeQuery();
+				if (resultSet.next())
+				{
+					result = new CountryDTO();
+					result.setId(resultSet.getString("COUN_ID"));
+					result.setName(resultSet.getString("COUN_NAME"));
+					// The flag is true only when the stored text equals "Y", as insert and update
+					// write it.
+					result.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), (object)"Y"));
+				}
+				resultSet.close();
 			}
-			resultSet.close();
-			((Statement)statement).close();
+			finally
+			{
+				((Statement)statement).close();
+			}
 			return result;
 		}
 
@@ -169,22 +191,28 @@ namespace com.bridator.dao
 			// as well as for an empty list.
 			ArrayList list = null;
 			PreparedStatement statement = this.con.prepareStatement("SELECT * FROM \"TRANSACTIONAL\".\"COUNTRY\"");
-			ResultSet resultSet = statement.executeQuery();
-			// isBeforeFirst is true only when the result set has at least one row.
-			if (resultSet.isBeforeFirst())
+			try
 			{
-				list = new ArrayList();
+				ResultSet resultSet = statement.executeQuery();
+				// isBeforeFirst is true only when the result set has at least one row.
+				if (resultSet.isBeforeFirst())
+				{
+					list = new ArrayList();
+				}
+				while (resultSet.next())
+				{
+					CountryDTO country = new CountryDTO();
+					country.setId(resultSet.getString("COUN_ID"));
+					country.setName(resultSet.getString("COUN_NAME"));
+					country.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), (object)"Y"));
+					((List)list).add((object)country);
+				}
+				resultSet.close();
 			}
-			while (resultSet.next())
+			finally
 			{
-				CountryDTO country = new CountryDTO();
-				country.setId(resultSet.getString("COUN_ID"));
-				country.setName(resultSet.getString("COUN_NAME"));
-				country.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), (object)"Y"));
-				((List)list).add((object)country);
+				((Statement)statement).close();
 			}
-			resultSet.close();
-			((Statement)statement).close();
 			return (List)list;
 		}
 

@@ -8,8 +8,8 @@ using IKVM.Runtime;
 namespace com.bridator.dao
 {
 	/// <summary>
-	/// Lists the configured listener servers; errors are printed and swallowed, so callers get
-	/// either a list or null.
+	/// Lists the configured listener servers: a list, or null for an empty table; errors are
+	/// printed and passed on to the caller.
 	/// </summary>
 	public class ServerDAO : Object
 	{
@@ -75,17 +75,18 @@ namespace com.bridator.dao
 			catch (SQLException ex)
 			{
 				Throwable.instancehelper_printStackTrace(ex);
+				throw;
 			}
 			catch (System.Exception ex)
 			{
-				// Exceptions with no Java counterpart are rethrown; the rest are printed, and the
-				// partly filled list or null is returned.
+				// Exceptions with no Java counterpart are rethrown; the rest are printed first.
 				Exception e = ByteCodeHelper.MapException<Exception>(ex, ByteCodeHelper.MapFlags.None);
 				if (e == null)
 				{
 					throw;
 				}
 				Throwable.instancehelper_printStackTrace(e);
+				throw;
 			}
 			finally
 			{

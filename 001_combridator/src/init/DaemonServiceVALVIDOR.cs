@@ -37,18 +37,22 @@ namespace com.bridator.init
 		[LineNumberTable(new byte[] { 159, 178, 98, 98, 98, 162, 191, 14, 102, 103, 103, 108, 102, 104, 107, 112, 103, 120, 238, 61, 253, 73, 2, 98, 135 })]
 		public virtual void init(global::org.apache.commons.daemon.DaemonContext arg0)
 		{
-			// Any Java exception here is printed and swallowed, so the daemon keeps going with
-			// lista and listaServidores possibly still null.
+			// Any Java exception here is printed and passed on, so the daemon does not start.
 			try
 			{
 				global::java.lang.System.@out.println(new global::java.lang.StringBuilder().append("Config File = ").append(global::java.lang.System.getProperty("config.file")).toString());
 				global::com.bridator.connection.VALVIDORConnection bwgconnection = global::com.bridator.connection.VALVIDORConnection.getInstance();
 				global::java.sql.Connection connection = bwgconnection.getConnection();
 				global::com.bridator.dao.ServerDAO serverdao = new global::com.bridator.dao.ServerDAO(connection);
-				this.lista = serverdao.listar();
-				// The connection is closed only on success; if listar throws, the close is
-				// skipped.
-				connection.close();
+				try
+				{
+					this.lista = serverdao.listar();
+				}
+				finally
+				{
+					// Closed whether or not listar throws.
+					connection.close();
+				}
 				// With a null list no servers are built, and start and stop then do nothing per
 				// server.
 				if (this.lista != null)
@@ -72,6 +76,7 @@ namespace com.bridator.init
 					throw;
 				}
 				global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
+				throw;
 			}
 		}
 
@@ -86,8 +91,8 @@ namespace com.bridator.init
 			global::java.lang.System.@out.println("VALVIDOR : Iniciando Servidores");
 			try
 			{
-				// When init failed or found no servers, neither server start nor the helper or
-				// client checks run.
+				// When init found no servers, neither server start nor the helper or client checks
+				// run.
 				if (this.listaServidores != null)
 				{
 					for (int i = 0; i < this.listaServidores.size(); i++)
@@ -111,8 +116,8 @@ namespace com.bridator.init
 						}
 					}
 					global::com.bridator.util.ReadPropertiesFile.getInstance();
-					// Setting this property always ends start with an error, which the catch below
-					// prints.
+					// Setting this property always ends start with an error, which is not an
+					// Exception: it passes the catch below and leaves start.
 					if (global::com.bridator.util.ReadPropertiesFile.getProperty("evertec.client") != null)
 					{
 						throw new global::java.lang.NoClassDefFoundError("com.raldalix.caribe.client.EvertecClient");
@@ -135,7 +140,8 @@ namespace com.bridator.init
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void stop()
 		{
-			// Errors are printed and swallowed so the daemon still reports a completed stop.
+			// Errors are printed and swallowed so the daemon still reports a completed stop; the
+			// servers are shut down either way.
 			try
 			{
 				global::com.bridator.util.ReadPropertiesFile.getInstance();
@@ -159,15 +165,6 @@ namespace com.bridator.init
 				// servers close; shutdown always takes at least this long.
 				global::java.lang.Thread.sleep(40000L);
 				global::java.lang.System.@out.println(new global::java.lang.StringBuilder().append(new global::java.util.Date()).append(" - Termina la espera de transacciones a procesar ").toString());
-				if (this.listaServidores != null)
-				{
-					for (int i = 0; i < this.listaServidores.size(); i++)
-					{
-						global::java.lang.System.@out.print(new global::java.lang.StringBuilder().append("VALVIDOR : Apagando Servidor : ").append(((global::com.bridator.net.server.VALVIDORServer)this.listaServidores.get(i)).getServerDTO().getDescription()).append(" : ").toString());
-						((global::com.bridator.net.server.VALVIDORServer)this.listaServidores.get(i)).stop();
-						global::java.lang.System.@out.println();
-					}
-				}
 			}
 			catch (global::System.Exception ex)
 			{
@@ -177,6 +174,19 @@ namespace com.bridator.init
 					throw;
 				}
 				global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
+			}
+			finally
+			{
+				// The servers are shut down even when the stop helper or the wait fails.
+				if (this.listaServidores != null)
+				{
+					for (int i = 0; i < this.listaServidores.size(); i++)
+					{
+						global::java.lang.System.@out.print(new global::java.lang.StringBuilder().append("VALVIDOR : Apagando Servidor : ").append(((global::com.bridator.net.server.VALVIDORServer)this.listaServidores.get(i)).getServerDTO().getDescription()).append(" : ").toString());
+						((global::com.bridator.net.server.VALVIDORServer)this.listaServidores.get(i)).stop();
+						global::java.lang.System.@out.println();
+					}
+				}
 			}
 		}
 

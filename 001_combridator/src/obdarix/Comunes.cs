@@ -27,6 +27,7 @@ namespace com.bridator.obdarix
 		public Comunes(Channel channel)
 		{
 			this.channel = null;
+			logger = com.bridator.util.LogSocketListener.getInstance();
 			this.channel = channel;
 		}
 
@@ -96,12 +97,14 @@ namespace com.bridator.obdarix
 			}
 			catch (System.Exception ex)
 			{
-				// Java exceptions are swallowed, so the caller gets null with no log entry;
-				// non-Java exceptions are rethrown.
-				if (ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.Unused) == null)
+				// Java exceptions are logged and the caller gets null; non-Java exceptions are
+				// rethrown.
+				java.lang.Exception exception = ByteCodeHelper.MapException<java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
+				if (exception == null)
 				{
 					throw;
 				}
+				exception.printStackTrace(logger.getPrintStream());
 			}
 			finally
 			{
@@ -966,7 +969,8 @@ namespace com.bridator.obdarix
 		}
 
 		/// <summary>
-		/// The reply is discarded, so this always returns false.
+		/// Returns true only when the reply carries code 00; no reply or any exception returns
+		/// false.
 		/// </summary>
 		public virtual bool checkAceptacion(UsuarioDTO usuario, string idTransaccion)
 		{
@@ -980,7 +984,11 @@ namespace com.bridator.obdarix
 				isoRequest.set(new ISOField(11, "111111"));
 				isoRequest.set(new ISOField(32, usuario.getComercioId()));
 				isoRequest.set(new ISOField(63, idTransaccion));
-				this.channel.sendAndReceive(isoRequest);
+				ISOMsg isoResponse = this.channel.sendAndReceive(isoRequest);
+				if (isoResponse != null)
+				{
+					result = isoResponse.getString(39).Equals("00");
+				}
 			}
 			catch (System.Exception ex)
 			{

@@ -22,6 +22,7 @@ namespace com.bridator.obdarix
         {
             FingerPrint fingerPrint = this;
             this.channel = null;
+            logger = com.bridator.util.LogSocketListener.getInstance();
             this.channel = channel;
         }
 
@@ -52,7 +53,7 @@ namespace com.bridator.obdarix
         {
             int error = 0;
             byte[] response = new byte[999];
-            byte[] second_response = new byte[data.Length - 999];
+            byte[] second_response = new byte[System.Math.Max(data.Length - 999, 0)];
             org.jpos.iso.ISOMsg request;
 
             try
@@ -62,12 +63,13 @@ namespace com.bridator.obdarix
                 request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(3, "000000"));
                 request.set(120, data);
                 logger.log("ENVIANDO");
-                // The reply is not inspected; the catch block only reacts to a send or receive
-                // that throws.
+                // The reply is not inspected; a send or receive that throws makes enrolar return
+                // true, the error flag.
                 channel.sendAndReceive(request);
             }
             catch (System.Exception exception)
             {
+                error = 1;
                 logger.log(java.lang.Throwable.instancehelper_getMessage(exception));
                 java.lang.Throwable.instancehelper_printStackTrace(exception, logger.getPrintStream());
             }

@@ -185,7 +185,9 @@ namespace com.bridator.util
 			}
 			catch (IOException e)
 			{
+				// A failed read gives null, not the part read so far.
 				e.printStackTrace();
+				return null;
 			}
 			return writer.toString();
 		}

@@ -27,9 +27,9 @@ namespace com.bridator.util
 					temp = data.IndexOf(caracter, StringComparison.Ordinal);
 				}
 
-				// Each separator found after index 0 adds one slot; the second loop fills the
-				// slots in the same order.
-				if (temp > 0)
+				// Each separator found adds one slot; the second loop fills the slots in the same
+				// order.
+				if (temp >= 0)
 				{
 					cant++;
 					i = temp + 1;
@@ -58,7 +58,7 @@ namespace com.bridator.util
 
 				// Empty fields between adjacent separators are kept, for example
 				// "009|500|123||05331496|1" gives 6 parts with an empty fourth.
-				if (temp > 0)
+				if (temp >= 0)
 				{
 					partes[part] = data.Substring(i, temp - i);
 					part++;
@@ -71,9 +71,9 @@ namespace com.bridator.util
 
 
 			}
-			// A trailing separator leaves the last slot null, so "810|100|" yields
-			// {"810","100",null}.
-			if (i < L)
+			// A trailing separator leaves an empty last part, so "810|100|" yields
+			// {"810","100",""}.
+			if (i <= L)
 			{
 				partes[part] = data.Substring(i);
 			}

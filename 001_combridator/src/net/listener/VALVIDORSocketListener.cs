@@ -155,9 +155,13 @@ namespace com.bridator.net.listener
                         if (   outerInstance.formatters != null)
                         {
                             // The formatter map is keyed by the code reparsed to int and back, so
-                            // "0123" looks up "123". An unknown code gives a null DTO and the
-                            // exception path, so no reply is sent.
-                            fmtObj = (IFormatter)objLoader.getFormatter(((FormatterDTO)outerInstance.formatters.get(java.lang.Integer.toString(java.lang.Integer.parseInt(mensaje[1])))).getFormatterClass(),	  outerInstance.valvidorConnection);
+                            // "0123" looks up "123". An unknown code gives a null DTO, no formatter
+                            // and the "003|" reply.
+                            FormatterDTO formatterDTO = (FormatterDTO)outerInstance.formatters.get(java.lang.Integer.toString(java.lang.Integer.parseInt(mensaje[1])));
+                            if (formatterDTO != null)
+                            {
+                                fmtObj = (IFormatter)objLoader.getFormatter(formatterDTO.getFormatterClass(),	  outerInstance.valvidorConnection);
+                            }
                         }
 
                         Console.WriteLine("Formatter " + java.lang.String.valueOf(fmtObj));

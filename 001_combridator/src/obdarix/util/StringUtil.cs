@@ -88,9 +88,9 @@ namespace com.bridator.obdarix.util
 				{
 					num3 = global::java.lang.String.instancehelper_indexOf(data, caracter);
 				}
-				// An index of 0 also stops the loop. A delimiter at the very start is therefore
-				// not treated as a split, and ":a" comes back as one element.
-				if (num3 <= 0)
+				// A delimiter at the very start splits off an empty first field, so ":a" gives
+				// ["", "a"].
+				if (num3 < 0)
 				{
 					break;
 				}
@@ -102,7 +102,7 @@ namespace com.bridator.obdarix.util
 			string[] array = new string[num2];
 			num = 0;
 			int num5 = 0;
-			while (num < length)
+			while (num <= length)
 			{
 				int num6;
 				if (num > 0)
@@ -113,9 +113,8 @@ namespace com.bridator.obdarix.util
 				{
 					num6 = global::java.lang.String.instancehelper_indexOf(data, caracter);
 				}
-				// A trailing delimiter leaves the last slot null. "a:" gives ["a", null], not
-				// ["a",""].
-				if (num6 <= 0)
+				// A trailing delimiter gives an empty last field: "a:" gives ["a", ""].
+				if (num6 < 0)
 				{
 					array[num5] = global::java.lang.String.instancehelper_substring(data, num);
 					break;

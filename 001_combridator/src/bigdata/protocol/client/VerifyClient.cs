@@ -35,6 +35,7 @@ namespace com.bridator.bigdata.protocol.client
                 {
                     Logger.getLogger(typeof(VerifyClient).FullName).
                                      log(Level.SEVERE, (string)null, (Throwable)ex);
+                    logger = new LogSocketListener();
                 }
             }
         }
@@ -105,7 +106,7 @@ namespace com.bridator.bigdata.protocol.client
                 ex.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
                 try
                 {
-                    logger.log(new StringBuilder().append((object)"err:").append((string)documento).append(":").append(String.newhelper(Base64.encodeBase64(template1))).append(":").append(String.newhelper(Base64.encodeBase64(template2))).append(":").append(String.newhelper(Base64.encodeBase64(imagen1))).append(":").append(String.newhelper(Base64.encodeBase64(imagen2))).toString());
+                    logger.log(new StringBuilder().append((object)"err:").append(ex.toString()).toString());
                 }
                 catch (Exception ex2)
                 {
@@ -158,13 +159,14 @@ namespace com.bridator.bigdata.protocol.client
             catch (Exception ex)
             {
                 ex.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
+                vo.setError("ERROR CONSULTANDO LA HUELLA");
             }
             return vo;
         }
 
         public virtual bool auditoria(string idHuella, byte[] template, byte[] imagen)
         {
-            int num = 1;
+            int num = 0;
             request = new ISOMsg();
             try
             {
@@ -194,7 +196,7 @@ namespace com.bridator.bigdata.protocol.client
             catch (Exception ex)
             {
                 ex.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
-                logger.log(new StringBuilder().append((object)idHuella).append(":").append(String.newhelper(Base64.encodeBase64(template))).append(":").append(String.newhelper(Base64.encodeBase64(imagen))).toString());
+                logger.log(new StringBuilder().append((object)idHuella).append(":").append(ex.toString()).toString());
             }
             return num != 0;
         }

@@ -83,7 +83,7 @@ namespace com.bridator.bigdata.protocol.formatter
 		public virtual ISOMsg erouted(ISOMsg msg)
 		{
 			// The reply is always this untouched copy of the request, so the sender gets the same
-			// answer whether the insert succeeded or fell back to the log file.
+			// answer whether the insert succeeded or failed.
 			ISOMsg isomsg = (ISOMsg)msg.clone();
 			PreparedStatement preparedStatement = null;
 			Connection connection = null;
@@ -108,12 +108,12 @@ namespace com.bridator.bigdata.protocol.formatter
 				{
 					throw;
 				}
-				// Fallback: the stack trace first, then "id:template:image" with both byte fields
-				// in Base64, as in the insert.
+				// Fallback: the stack trace first, then "id:error"; the template and image are not
+				// written to the log.
 				ex2.printStackTrace(AuditoriaHuellasFormatter.logger.getPrintStream());
 				try
 				{
-					AuditoriaHuellasFormatter.logger.log(new StringBuilder().append(msg.getString(37)).append(":").append(String.newhelper(org.apache.commons.codec.binary.Base64.encodeBase64((byte[])msg.getValue(120)))).append(":").append(String.newhelper(org.apache.commons.codec.binary.Base64.encodeBase64((byte[])msg.getValue(122)))).toString());
+					AuditoriaHuellasFormatter.logger.log(new StringBuilder().append(msg.getString(37)).append(":").append(ex2.toString()).toString());
 				}
 				catch (ISOException ex3)
 				{

@@ -71,7 +71,7 @@ namespace com.bridator.bigdata.protocol.formatter
 				connection = this.aCon.getConnection();
 				preparedStatement = connection.prepareStatement("select * from enrrollment_text where id=?");
 				// Field 37 must parse as an int; the zero padding added on save parses fine,
-				// "000000000042" gives 42. Non-numeric text throws and leaves field 39 unset.
+				// "000000000042" gives 42. Non-numeric text throws and is answered with code 99.
 				preparedStatement.setInt(1, global::java.lang.Integer.parseInt(msg.getString(37)));
 				resultSet = preparedStatement.executeQuery();
 				if (resultSet.next())
@@ -94,6 +94,7 @@ namespace com.bridator.bigdata.protocol.formatter
 			catch (global::System.Exception ex)
 			{
 				global::java.lang.Throwable.instancehelper_printStackTrace(ex);
+				isomsg.set(new ISOField(39, "99"));
 			}
 			finally
 			{

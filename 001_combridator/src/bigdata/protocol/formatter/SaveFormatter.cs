@@ -79,7 +79,7 @@ namespace com.bridator.bigdata.protocol.formatter
 		public virtual ISOMsg erouted(ISOMsg msg)
 		{
 			// The response is built on a clone so the original request keeps fields 120 to 123 for
-			// the insert and for the log lines below.
+			// the insert.
 			ISOMsg isomsg = (ISOMsg)msg.clone();
 			Connection connection = null;
 			PreparedStatement preparedStatement = null;
@@ -115,33 +115,18 @@ namespace com.bridator.bigdata.protocol.formatter
 				{
 					isomsg.set(new ISOField(39, "99"));
 					isomsg.set(new ISOField(63, "NO SE PUDO GUARDAR "));
-					SaveFormatter.logger.log(string.Concat(new string[]
-					{
-						msg.getString(63),
-						":",
-						Encoding.ASCII.GetString(Base64.encodeBase64((byte[])msg.getValue(120))),
-						Encoding.ASCII.GetString(Base64.encodeBase64((byte[])msg.getValue(121))),
-						Encoding.ASCII.GetString(Base64.encodeBase64((byte[])msg.getValue(122))),
-						Encoding.ASCII.GetString(Base64.encodeBase64((byte[])msg.getValue(123)))
-					}));
+					SaveFormatter.logger.log("NO SE PUDO GUARDAR ");
 				}
 			}
 			catch (global::System.Exception ex)
 			{
-				// On any failure field 39 is left unset, so the caller gets the response MTI with
-				// no result code.
+				// On any failure the response carries code 99, as when nothing was inserted.
 				global::java.lang.Throwable.instancehelper_printStackTrace(ex, SaveFormatter.logger.getPrintStream());
 				try
 				{
-					SaveFormatter.logger.log(string.Concat(new string[]
-					{
-						msg.getString(63),
-						":",
-						Encoding.ASCII.GetString(Base64.encodeBase64((byte[])msg.getValue(120))),
-						Encoding.ASCII.GetString(Base64.encodeBase64((byte[])msg.getValue(121))),
-						Encoding.ASCII.GetString(Base64.encodeBase64((byte[])msg.getValue(122))),
-						Encoding.ASCII.GetString(Base64.encodeBase64((byte[])msg.getValue(123)))
-					}));
+					isomsg.set(new ISOField(39, "99"));
+					isomsg.set(new ISOField(63, "NO SE PUDO GUARDAR "));
+					SaveFormatter.logger.log("NO SE PUDO GUARDAR ");
 				}
 				catch (ISOException isoException)
 				{
