@@ -183,8 +183,9 @@ namespace WelmeVan
             Int32 value = -1;
             @PasswordBox tb = sender as @PasswordBox;
             // Only a password that Int32 cannot parse is trimmed; an all-digit password is kept as
-            // typed.
-            if (!Int32.TryParse(tb.Password, out value))
+            // typed. Setting Password raises this event again, so it is set only when trimming
+            // changes it.
+            if (!Int32.TryParse(tb.Password, out value) && tb.Password != tb.Password.Trim())
             {
                 tb.Password = tb.Password.Trim();
             }
