@@ -102,9 +102,9 @@ namespace ReportesPDF.document
                 case TypeReport.LOTERIA:
                     file_name = "LOTERIA_" + _ticketDTO.IdTransaccion + ".PDF";
                     document = new Document(pagina);
+                    document.SetMargins(10, 10, 10, 10);
                     writer = PdfWriter.GetInstance(document, new FileStream(file_name, FileMode.Create));
                     document.Open();
-                    document.SetMargins(10, 10, 10, 10);
                     document.Add(createTicket(_ticketDTO));
                     // Closing the document also closes the writer and the FileStream handed to it.
                     document.Close();
@@ -112,9 +112,9 @@ namespace ReportesPDF.document
                 case TypeReport.PINES:
                     file_name = "PINES_" + _ticketDTO.IdTransaccion + ".PDF";
                     document = new Document(pagina);
+                    document.SetMargins(10, 10, 10, 10);
                     writer = PdfWriter.GetInstance(document, new FileStream(file_name, FileMode.Create));
                     document.Open();
-                    document.SetMargins(10, 10, 10, 10);
                     document.Add(createTicket(_ticketDTO));
                     document.Close();
                     break;
@@ -130,9 +130,9 @@ namespace ReportesPDF.document
                 case TypeReport.REPORTE:
                     file_name = "REPORTE_" + report_name + ".PDF";
                     document = new Document(PageSize.Letter.Rotate());
+                    document.SetMargins(10, 10, 10, 10);
                     writer = PdfWriter.GetInstance(document, new FileStream(file_name, FileMode.Create));
                     document.Open();
-                    document.SetMargins(10, 10, 10, 10);
                     document.Add(createReport());
                     document.Close();
                     break;
