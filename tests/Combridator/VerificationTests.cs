@@ -134,8 +134,9 @@ public class VerificationTests : IClassFixture<VerificationServiceProcess>
         peer.Stop();
         foreach (string log in Directory.GetFiles("/var/local/core/logs", "VERIFYCLIENT__*"))
         {
-            Assert.DoesNotContain(documento, File.ReadAllText(log));
-            Assert.DoesNotContain(Convert.ToBase64String(template), File.ReadAllText(log));
+            string text = File.ReadAllText(log);
+            Assert.DoesNotContain(documento, text);
+            Assert.DoesNotContain(Convert.ToBase64String(template), text);
         }
     }
 
