@@ -4,7 +4,7 @@ using System.IO;
 static class Database
 {
     public static readonly string Root = Path.GetFullPath(Path.Combine(System.AppContext.BaseDirectory, "../../../.."));
-    public static readonly string ConfigFile = Path.Combine(Root, "001_combridator/conf/valvidor.properties");
+    public static readonly string ConfigFile = Path.Combine(Root, "combridator/conf/valvidor.properties");
 
     static Database() { java.lang.System.setProperty("config.file", ConfigFile); }
 

@@ -1,7 +1,7 @@
 #pragma warning disable CS0612 // VALVIDORField is [Obsolete] as shipped
 using com.bridator.net.parser;
 
-// VALVIDORField (obsolete, kept as shipped) through 001's own class.
+// VALVIDORField (obsolete, kept as shipped) through combridator's own class.
 public class VALVIDORFieldTests
 {
     const int S = VALVIDORField.STRING, N = VALVIDORField.NUMBER, D = VALVIDORField.DATE;

@@ -1,5 +1,5 @@
 -- The program's tables, in their plainest form: every table and column that its SQL names.
--- Load with: mysql -u root < 001_combridator/sql/schema.sql
+-- Load with: mysql -u root < combridator/sql/schema.sql
 CREATE DATABASE IF NOT EXISTS LISTENER;
 CREATE DATABASE IF NOT EXISTS TRANSACTIONAL;
 
