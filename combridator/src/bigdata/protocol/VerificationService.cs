@@ -28,7 +28,7 @@ namespace com.bridator.bigdata.protocol
 			java.lang.System.@out.println("Iniciando el Servicio Verificacion");
 			// config.port must be set and numeric, or start throws NumberFormatException and no
 			// server is created.
-			this.server = new VALVIDORServer_1(Integer.parseInt(java.lang.System.getProperty("config.port")), new ListenerFingerprint());
+			this.server = new VALVIDORServer(Integer.parseInt(java.lang.System.getProperty("config.port")), new ListenerFingerprint());
 			this.server.init();
 		}
 
@@ -51,6 +51,6 @@ namespace com.bridator.bigdata.protocol
 			java.lang.System.@out.println("Finalizado Verificacion");
 		}
 
-		private VALVIDORServer_1 server;
+		private VALVIDORServer server;
 	}
 }

@@ -10,13 +10,13 @@ namespace com.bridator.bigdata.protocol.origin
 	/// speaks, on the given port, handing each message to the given listener; it logs to
 	/// System.out.
 	/// </summary>
-	public class VALVIDORServer_1 : java.lang.Object
+	public class VALVIDORServer : java.lang.Object
 	{
 		private int port;
 		private ISORequestListener listener;
 		private ISOServer server;
 
-		public VALVIDORServer_1(int port, ISORequestListener listener)
+		public VALVIDORServer(int port, ISORequestListener listener)
 		{
 			this.port = port;
 			this.listener = listener;

@@ -137,9 +137,9 @@ namespace com.mysql.jdbc
         /// This nested CallerID subclass adds no members and has only an empty internal
         /// constructor.
         /// </summary>
-        private sealed class ec : global::ikvm.@internal.CallerID
+        private sealed class __CallerID : global::ikvm.@internal.CallerID
         {
-            internal ec()
+            internal __CallerID()
             {
             }
         }
