@@ -45,7 +45,7 @@ namespace com.bridator.bigdata.protocol
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual bool process(ISOSource source, ISOMsg msg)
         {
-            int flag = 0;
+            bool flag = false;
             try
             {
                 java.lang.System.@out.println("Entrada Mensaje");
@@ -55,17 +55,16 @@ namespace com.bridator.bigdata.protocol
             }
             catch (System.Exception ex)
             {
-                global::java.lang.Exception ex2 = ByteCodeHelper.MapException<global::java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
-                if (ex2 == null)
+                global::java.lang.Exception exception = ByteCodeHelper.MapException<global::java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
+                if (exception == null)
                 {
                     throw;
                 }
-                global::java.lang.Exception ex3 = ex2;
-                ex3.printStackTrace();
+                exception.printStackTrace();
             }
             // flag is never changed, so process always returns false, even when the pool rejects
             // the task and the exception is only printed.
-            return flag != 0;
+            return flag;
         }
         
         [LineNumberTable((ushort)24)]
@@ -119,7 +118,6 @@ namespace com.bridator.bigdata.protocol
                 // unless a formatter replaces the whole message; the original msg stays untouched
                 // for the formatters to read.
                 ISOMsg isomsg = (ISOMsg)this.msg.clone();
-                java.lang.System.currentTimeMillis();
                 try
                 {
                     isomsg.setResponseMTI();
@@ -130,22 +128,19 @@ namespace com.bridator.bigdata.protocol
                     switch (num)
                     {
                         case 708001:
-                            SaveFormatter.gd();
                             SaveFormatter saveFormatter = new SaveFormatter(ListenerFingerprint.connectionOf(this.outer));
                             // The formatter's return value replaces the cloned reply entirely, so
                             // any response MTI or field set on the clone before this point is lost
                             // unless the formatter sets it again.
-                            isomsg = ((IFormatter)saveFormatter).erouted(this.msg);
+                            isomsg = saveFormatter.erouted(this.msg);
                             break;
                         case 708002:
-                            ConsultarHuellaFormatter.ge();
                             ConsultarHuellaFormatter consultarHuellaFormatter = new ConsultarHuellaFormatter(ListenerFingerprint.connectionOf(this.outer));
-                            isomsg = ((IFormatter)consultarHuellaFormatter).erouted(this.msg);
+                            isomsg = consultarHuellaFormatter.erouted(this.msg);
                             break;
                         case 708003:
-                            AuditoriaHuellasFormatter.gf();
                             AuditoriaHuellasFormatter auditoriaHuellasFormatter = new AuditoriaHuellasFormatter(ListenerFingerprint.connectionOf(this.outer));
-                            isomsg = ((IFormatter)auditoriaHuellasFormatter).erouted(this.msg);
+                            isomsg = auditoriaHuellasFormatter.erouted(this.msg);
                             break;
                         default:
                             // Unknown processing codes get response code 99 with the rest of the
@@ -156,16 +151,15 @@ namespace com.bridator.bigdata.protocol
                 }
                 catch (System.Exception ex)
                 {
-                    global::java.lang.Exception ex2 = ByteCodeHelper.MapException<global::java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
+                    global::java.lang.Exception exception = ByteCodeHelper.MapException<global::java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
                     // MapException returns null for exceptions that do not map to
                     // java.lang.Exception; those are rethrown, but the finally block still
                     // attempts the send first.
-                    if (ex2 == null)
+                    if (exception == null)
                     {
                         throw;
                     }
-                    global::java.lang.Exception ex3 = ex2;
-                    ex3.printStackTrace();
+                    exception.printStackTrace();
                     // Setting fields on the reply can itself throw ISOException; it is caught here
                     // so the finally block still sends whatever the reply holds.
                     try
@@ -173,11 +167,11 @@ namespace com.bridator.bigdata.protocol
                         isomsg.set(new ISOField(39, "99"));
                         // Field 123 carries the exception text so the caller sees why the request
                         // failed.
-                        isomsg.set(new ISOField(123, ex3.getMessage()));
+                        isomsg.set(new ISOField(123, exception.getMessage()));
                     }
-                    catch (ISOException ex5)
+                    catch (ISOException isoException)
                     {
-                        ex5.printStackTrace();
+                        isoException.printStackTrace();
                     }
                 }
                 finally
@@ -189,13 +183,13 @@ namespace com.bridator.bigdata.protocol
                         // failures are only printed, so the peer may get nothing.
                         this.source.send(isomsg);
                     }
-                    catch (global::java.io.IOException ex11)
+                    catch (global::java.io.IOException ioException)
                     {
-                        ex11.printStackTrace();
+                        ioException.printStackTrace();
                     }
-                    catch (global::org.jpos.iso.ISOException ex13)
+                    catch (global::org.jpos.iso.ISOException isoException)
                     {
-                        ex13.printStackTrace();
+                        isoException.printStackTrace();
                     }
                 }
             }

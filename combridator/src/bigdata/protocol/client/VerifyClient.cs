@@ -1,6 +1,5 @@
 using org.jpos.iso.channel;
 using org.jpos.iso;
-using com;
 using com.bridator.bigdata.protocol.packager;
 using java.io;
 using com.bridator.util;
@@ -28,13 +27,13 @@ namespace com.bridator.bigdata.protocol.client
                 try
                 {
                     PrintStream ps = new PrintStream(new FileOutputStream(@"/var/local/core/logs/VERIFYCLIENT__" +
-                                    ((DateFormat)dt).format(new java.util.Date()) + ".log"));
+                                    dt.format(new java.util.Date()) + ".log"));
                     logger = new LogSocketListener(ps);
                 }
                 catch (FileNotFoundException ex)
                 {
                     Logger.getLogger(typeof(VerifyClient).FullName).
-                                     log(Level.SEVERE, (string)null, (Throwable)ex);
+                                     log(Level.SEVERE, null, ex);
                     logger = new LogSocketListener();
                 }
             }
@@ -43,10 +42,6 @@ namespace com.bridator.bigdata.protocol.client
         public VerifyClient(string host, int port)
             : base()
         {
-            channel = null;
-            this.host = null;
-            this.port = 0;
-            request = null;
             this.host = host;
             this.port = port;
             VerifyClient.getLogger();
@@ -61,8 +56,7 @@ namespace com.bridator.bigdata.protocol.client
             channel = new PADChannel(host, port, new BDataPackager());
             channel.setTimeout(20000);
             channel.connect();
-            int num = channel.isConnected() ? 1 : 0;
-            return num != 0;
+            return channel.isConnected();
         }
 
         public virtual int guardarHuella(string documento, byte[] template1, byte[] template2, byte[] imagen1, byte[] imagen2)
@@ -72,19 +66,19 @@ namespace com.bridator.bigdata.protocol.client
             try
             {
                 request.setMTI("0220");
-                request.set((ISOComponent)new ISOField(3, "708001"));
-                request.set((int)120, template1);
-                request.set((int)121, template2);
-                request.set((int)122, imagen1);
-                request.set((int)123, imagen2);
-                request.set((ISOComponent)new ISOField(63, documento));
+                request.set(new ISOField(3, "708001"));
+                request.set(120, template1);
+                request.set(121, template2);
+                request.set(122, imagen1);
+                request.set(123, imagen2);
+                request.set(new ISOField(63, documento));
                 if (channel.isConnected())
                 {
                     channel.send(request);
                     ISOMsg response = channel.receive();
                     if (response != null)
                     {
-                        if (!String.instancehelper_equals(response.getString(39), (object)"00"))
+                        if (!String.instancehelper_equals(response.getString(39), "00"))
                         {
                             string message = response.getString(63);
                             throw new Exception(message);
@@ -103,14 +97,14 @@ namespace com.bridator.bigdata.protocol.client
             }
             catch (Exception ex)
             {
-                ex.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
+                ex.printStackTrace(logger.getPrintStream());
                 try
                 {
-                    logger.log(new StringBuilder().append((object)"err:").append(ex.toString()).toString());
+                    logger.log(new StringBuilder().append("err:").append(ex.toString()).toString());
                 }
                 catch (Exception ex2)
                 {
-                    ex2.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
+                    ex2.printStackTrace(logger.getPrintStream());
                 }
             }
             return result;
@@ -123,15 +117,15 @@ namespace com.bridator.bigdata.protocol.client
             try
             {
                 request.setMTI("0220");
-                request.set((ISOComponent)new ISOField(3, "708002"));
-                request.set((ISOComponent)new ISOField(37, idHuella));
+                request.set(new ISOField(3, "708002"));
+                request.set(new ISOField(37, idHuella));
                 if (channel.isConnected())
                 {
                     channel.send(request);
                     ISOMsg response = channel.receive();
                     if (response != null)
                     {
-                        if (String.instancehelper_equals(response.getString(39), (object)"00"))
+                        if (String.instancehelper_equals(response.getString(39), "00"))
                         {
                             vo.setId(java.lang.Integer.parseInt(idHuella));
                             vo.setDocumento(response.getString(63));
@@ -158,7 +152,7 @@ namespace com.bridator.bigdata.protocol.client
             }
             catch (Exception ex)
             {
-                ex.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
+                ex.printStackTrace(logger.getPrintStream());
                 vo.setError("ERROR CONSULTANDO LA HUELLA");
             }
             return vo;
@@ -166,22 +160,22 @@ namespace com.bridator.bigdata.protocol.client
 
         public virtual bool auditoria(string idHuella, byte[] template, byte[] imagen)
         {
-            int num = 0;
+            bool answered = false;
             request = new ISOMsg();
             try
             {
                 request.setMTI("0220");
-                request.set((ISOComponent)new ISOField(3, "708003"));
-                request.set((ISOComponent)new ISOField(37, idHuella));
-                request.set((int)120, template);
-                request.set((int)122, imagen);
+                request.set(new ISOField(3, "708003"));
+                request.set(new ISOField(37, idHuella));
+                request.set(120, template);
+                request.set(122, imagen);
                 if (channel.isConnected())
                 {
                     channel.send(request);
                     ISOMsg response = channel.receive();
                     if (response != null)
                     {
-                        num = 1;
+                        answered = true;
                     }
                     else
                     {
@@ -195,10 +189,10 @@ namespace com.bridator.bigdata.protocol.client
             }
             catch (Exception ex)
             {
-                ex.printStackTrace((global::java.io.PrintStream)logger.getPrintStream());
-                logger.log(new StringBuilder().append((object)idHuella).append(":").append(ex.toString()).toString());
+                ex.printStackTrace(logger.getPrintStream());
+                logger.log(new StringBuilder().append(idHuella).append(":").append(ex.toString()).toString());
             }
-            return num != 0;
+            return answered;
         }
 
         [Throws(new string[] {

@@ -22,7 +22,6 @@ namespace com.bridator.bigdata.protocol.formatter
 		})]
 		public AuditoriaHuellasFormatter(VALVIDORConnection aCon)
 		{
-			this.aCon = null;
 			this.aCon = aCon;
 			logger = AuditoriaHuellasFormatter.getLog();
 		}
@@ -42,22 +41,21 @@ namespace com.bridator.bigdata.protocol.formatter
 				try
 				{
 					SimpleDateFormat simpleDateFormat = new SimpleDateFormat("yyyyMMdd-HHmm");
-					PrintStream printStream = new PrintStream(new FileOutputStream(new StringBuilder().append("/var/local/core/logs/VERIFY_").append(ClassLiteral<AuditoriaHuellasFormatter>.Value.getName()).append("_").append(((DateFormat)simpleDateFormat).format(new java.util.Date())).append(".log").toString()));
+					PrintStream printStream = new PrintStream(new FileOutputStream(new StringBuilder().append("/var/local/core/logs/VERIFY_").append(ClassLiteral<AuditoriaHuellasFormatter>.Value.getName()).append("_").append(simpleDateFormat.format(new java.util.Date())).append(".log").toString()));
 					AuditoriaHuellasFormatter.logger = new LogSocketListener(printStream);
 				}
 				catch (System.Exception ex)
 				{
 					// Java Exceptions are handled here; any other throwable is rethrown.
-					Exception ex2 = ByteCodeHelper.MapException<Exception>(ex, ByteCodeHelper.MapFlags.None);
-					if (ex2 == null)
+					Exception exception = ByteCodeHelper.MapException<Exception>(ex, ByteCodeHelper.MapFlags.None);
+					if (exception == null)
 					{
 						throw;
 					}
-					Exception ex3 = ex2;
 					// If the file cannot be opened, a listener without a stream is used so that
 					// logging calls still have a target.
 					AuditoriaHuellasFormatter.logger = new LogSocketListener();
-					ex3.printStackTrace();
+					exception.printStackTrace();
 				}
 			}
 			return AuditoriaHuellasFormatter.logger;
@@ -95,29 +93,26 @@ namespace com.bridator.bigdata.protocol.formatter
 				preparedStatement.setInt(1, Integer.parseInt(msg.getString(37)));
 				preparedStatement.setString(2, String.newhelper(org.apache.commons.codec.binary.Base64.encodeBase64((byte[])msg.getValue(120))));
 				preparedStatement.setString(3, String.newhelper(org.apache.commons.codec.binary.Base64.encodeBase64((byte[])msg.getValue(122))));
-				PreparedStatement preparedStatement2 = preparedStatement;
-				int num = 4;
-				java.sql.Date date = new java.sql.Date(new java.util.Date().getTime());
-				preparedStatement2.setDate(num, date);
+				preparedStatement.setDate(4, new java.sql.Date(new java.util.Date().getTime()));
 				preparedStatement.executeUpdate();
 			}
 			catch (System.Exception ex)
 			{
-				Exception ex2 = ByteCodeHelper.MapException<Exception>(ex, ByteCodeHelper.MapFlags.None);
-				if (ex2 == null)
+				Exception exception = ByteCodeHelper.MapException<Exception>(ex, ByteCodeHelper.MapFlags.None);
+				if (exception == null)
 				{
 					throw;
 				}
 				// Fallback: the stack trace first, then "id:error"; the template and image are not
 				// written to the log.
-				ex2.printStackTrace(AuditoriaHuellasFormatter.logger.getPrintStream());
+				exception.printStackTrace(AuditoriaHuellasFormatter.logger.getPrintStream());
 				try
 				{
-					AuditoriaHuellasFormatter.logger.log(new StringBuilder().append(msg.getString(37)).append(":").append(ex2.toString()).toString());
+					AuditoriaHuellasFormatter.logger.log(new StringBuilder().append(msg.getString(37)).append(":").append(exception.toString()).toString());
 				}
-				catch (ISOException ex3)
+				catch (ISOException isoException)
 				{
-					Logger.getLogger(ClassLiteral<AuditoriaHuellasFormatter>.Value.getName()).log(Level.SEVERE, null, ex3);
+					Logger.getLogger(ClassLiteral<AuditoriaHuellasFormatter>.Value.getName()).log(Level.SEVERE, null, isoException);
 				}
 			}
 			finally
@@ -127,7 +122,7 @@ namespace com.bridator.bigdata.protocol.formatter
 				{
 					if (preparedStatement != null)
 					{
-						((Statement)preparedStatement).close();
+						preparedStatement.close();
 					}
 					if (connection != null)
 					{
@@ -147,13 +142,6 @@ namespace com.bridator.bigdata.protocol.formatter
 		{
 			AuditoriaHuellasFormatter.logger = null;
 			AuditoriaHuellasFormatter.prop = ReadPropertiesFile.getInstance();
-		}
-
-		/// <summary>
-		/// Called before an instance is built: calling it runs the static initializer above first.
-		/// </summary>
-		public static void gf()
-		{
 		}
 
 		private static LogSocketListener logger;

@@ -27,16 +27,8 @@ namespace com.bridator.bigdata.protocol.formatter
 			ConsultarHuellaFormatter.prop = ReadPropertiesFile.getInstance();
 		}
 
-		/// <summary>
-		/// Called before an instance is built: calling it runs the static initializer above first.
-		/// </summary>
-		public static void ge()
-		{
-		}
-
 		public ConsultarHuellaFormatter(VALVIDORConnection aCon)
 		{
-			this.aCon = null;
 			this.aCon = aCon;
 		}
 
@@ -107,16 +99,16 @@ namespace com.bridator.bigdata.protocol.formatter
 					}
 					if (preparedStatement != null)
 					{
-						((Statement)preparedStatement).close();
+						preparedStatement.close();
 					}
 					if (connection != null)
 					{
 						connection.close();
 					}
 				}
-				catch (SQLException ex3)
+				catch (SQLException sqlException)
 				{
-					ex3.printStackTrace();
+					sqlException.printStackTrace();
 				}
 			}
 			return isomsg;

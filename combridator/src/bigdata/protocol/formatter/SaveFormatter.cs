@@ -36,16 +36,8 @@ namespace com.bridator.bigdata.protocol.formatter
 			SaveFormatter.prop = ReadPropertiesFile.getInstance();
 		}
 
-		/// <summary>
-		/// Called before an instance is built: calling it runs the static initializer above first.
-		/// </summary>
-		public static void gd()
-		{
-		}
-
 		public SaveFormatter(VALVIDORConnection aCon)
 		{
-			this.aCon = null;
 			this.aCon = aCon;
 			// The logger is static and shared, so it is only opened by the first instance; later
 			// constructors reuse it.
@@ -102,10 +94,10 @@ namespace com.bridator.bigdata.protocol.formatter
 				preparedStatement.setString(4, Encoding.ASCII.GetString(Base64.encodeBase64((byte[])msg.getValue(123))));
 				preparedStatement.setString(5, msg.getString(63));
 				preparedStatement.setDate(6, new global::java.sql.Date(new global::java.util.Date().getTime()));
-				int num2 = preparedStatement.executeUpdate();
-				if (num2 > 0)
+				int rows = preparedStatement.executeUpdate();
+				if (rows > 0)
 				{
-					ResultSet generatedKeys = ((Statement)preparedStatement).getGeneratedKeys();
+					ResultSet generatedKeys = preparedStatement.getGeneratedKeys();
 					generatedKeys.next();
 					// The generated key is padded to 12 digits, so key 42 becomes "000000000042".
 					isomsg.set(new ISOField(37, ISOUtil.zeropad(global::java.lang.Integer.toString(generatedKeys.getInt(1)), 12)));
@@ -140,16 +132,16 @@ namespace com.bridator.bigdata.protocol.formatter
 				{
 					if (preparedStatement != null)
 					{
-						((Statement)preparedStatement).close();
+						preparedStatement.close();
 					}
 					if (connection != null)
 					{
 						connection.close();
 					}
 				}
-				catch (SQLException ex3)
+				catch (SQLException sqlException)
 				{
-					global::java.util.logging.Logger.getLogger(typeof(SaveFormatter).FullName).log(Level.SEVERE, (string)null, ex3);
+					global::java.util.logging.Logger.getLogger(typeof(SaveFormatter).FullName).log(Level.SEVERE, null, sqlException);
 				}
 			}
 			return isomsg;
