@@ -26,7 +26,6 @@ namespace com.bridator.dao
 		public CountryDAO(Connection con)
 			: base()
 		{
-			this.con = null;
 			// The connection is held, not opened here; close() ends it for every later call.
 			this.con = con;
 		}
@@ -45,7 +44,7 @@ namespace com.bridator.dao
 		{
 			// Count of affected rows reduced to a yes/no result: true when at least one row was
 			// inserted.
-			int value = 0;
+			bool value = false;
 			// Columns are bound by position, so the value order must match the table's column
 			// order: id, name, state.
 			PreparedStatement statement = this.con.prepareStatement("INSERT INTO \"TRANSACTIONAL\".\"COUNTRY\" VALUES(?,?,?)");
@@ -58,14 +57,14 @@ namespace com.bridator.dao
 				int rows = statement.executeUpdate();
 				if (rows > 0)
 				{
-					value = 1;
+					value = true;
 				}
 			}
 			finally
 			{
-				((Statement)statement).close();
+				statement.close();
 			}
-			return value != 0;
+			return value;
 		}
 
 		[LineNumberTable(new byte[]
@@ -80,7 +79,7 @@ namespace com.bridator.dao
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool update(CountryDTO dto)
 		{
-			int value = 0;
+			bool value = false;
 			// The id is both the new COUN_ID value and the WHERE key, so this call never changes a
 			// record's id; it returns false when no row has that id.
 			PreparedStatement statement = this.con.prepareStatement("UPDATE \"TRANSACTIONAL\".\"COUNTRY\" SET \"COUN_ID\"=?,\"COUN_NAME\"=?,\"COUN_STATE\"=? WHERE \"COUN_ID\"=?");
@@ -93,14 +92,14 @@ namespace com.bridator.dao
 				int rows = statement.executeUpdate();
 				if (rows > 0)
 				{
-					value = 1;
+					value = true;
 				}
 			}
 			finally
 			{
-				((Statement)statement).close();
+				statement.close();
 			}
-			return value != 0;
+			return value;
 		}
 
 		[LineNumberTable(new byte[]
@@ -115,7 +114,7 @@ namespace com.bridator.dao
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual bool delete(CountryDTO dto)
 		{
-			int value = 0;
+			bool value = false;
 			// Only the id of the DTO is used; a missing id yields false rather than an error.
 			PreparedStatement statement = this.con.prepareStatement("DELETE FROM \"TRANSACTIONAL\".\"COUNTRY\" WHERE \"COUN_ID\"=?");
 			try
@@ -124,14 +123,14 @@ namespace com.bridator.dao
 				int rows = statement.executeUpdate();
 				if (rows > 0)
 				{
-					value = 1;
+					value = true;
 				}
 			}
 			finally
 			{
-				((Statement)statement).close();
+				statement.close();
 			}
-			return value != 0;
+			return value;
 		}
 
 		[LineNumberTable(new byte[]
@@ -160,13 +159,13 @@ namespace com.bridator.dao
 					result.setName(resultSet.getString("COUN_NAME"));
 					// The flag is true only when the stored text equals "Y", as insert and update
 					// write it.
-					result.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), (object)"Y"));
+					result.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), "Y"));
 				}
 				resultSet.close();
 			}
 			finally
 			{
-				((Statement)statement).close();
+				statement.close();
 			}
 			return result;
 		}
@@ -204,16 +203,16 @@ namespace com.bridator.dao
 					CountryDTO country = new CountryDTO();
 					country.setId(resultSet.getString("COUN_ID"));
 					country.setName(resultSet.getString("COUN_NAME"));
-					country.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), (object)"Y"));
-					((List)list).add((object)country);
+					country.setState(global::java.lang.String.instancehelper_equals(resultSet.getString("COUN_STATE"), "Y"));
+					list.add(country);
 				}
 				resultSet.close();
 			}
 			finally
 			{
-				((Statement)statement).close();
+				statement.close();
 			}
-			return (List)list;
+			return list;
 		}
 
 		[LineNumberTable(new byte[]

@@ -26,7 +26,6 @@ namespace com.bridator.dao
 		public FormatterDAO(Connection con)
 			: base()
 		{
-			this.con = null;
 			this.con = con;
 		}
 
@@ -66,7 +65,7 @@ namespace com.bridator.dao
 				{
 					FormatterDTO formatter = new FormatterDTO();
 					formatter.setFormatterClass(resultSet.getString("PROC_CLASE"));
-					((global::java.util.AbstractMap)result).put((object)resultSet.getString("PROC_ID"), (object)formatter);
+					result.put(resultSet.getString("PROC_ID"), formatter);
 				}
 			}
 			catch (SQLException ex)
@@ -89,7 +88,7 @@ namespace com.bridator.dao
 					}
 					if (statement != null)
 					{
-						((Statement)statement).close();
+						statement.close();
 					}
 				}
 				catch (SQLException ex)
@@ -137,7 +136,7 @@ namespace com.bridator.dao
 				{
 					FormatterDTO formatter = new FormatterDTO();
 					formatter.setFormatterClass(resultSet.getString("PROC_CLASE"));
-					((global::java.util.AbstractMap)result).put((object)resultSet.getString("PROC_ID"), (object)formatter);
+					result.put(resultSet.getString("PROC_ID"), formatter);
 				}
 			}
 			catch (SQLException ex)
@@ -158,7 +157,7 @@ namespace com.bridator.dao
 					}
 					if (statement != null)
 					{
-						((Statement)statement).close();
+						statement.close();
 					}
 				}
 				catch (SQLException ex)

@@ -82,7 +82,7 @@ namespace com.bridator.dao
 				// Java exceptions are printed; anything that does not map to one is rethrown
 				// unchanged.
 				global::java.lang.Exception mapped = ByteCodeHelper.MapException<global::java.lang.Exception>(exception, ByteCodeHelper.MapFlags.None);
-				if ((object)mapped == null)
+				if (mapped == null)
 				{
 					throw;
 				}

@@ -103,7 +103,6 @@ namespace com.bridator.dao
 		})]
 		public ProviderDAO(Connection con)
 		{
-			this.con = null;
 			this.con = con;
 		}
 
@@ -163,7 +162,7 @@ namespace com.bridator.dao
 				}
 				// The printed value is the channel class, and "null" when neither lookup found a
 				// row.
-				java.lang.System.@out.println(new StringBuilder().append("PROVIDERDAO : DTO ").append((object)providerDTO).toString());
+				java.lang.System.@out.println(new StringBuilder().append("PROVIDERDAO : DTO ").append(providerDTO).toString());
 			}
 			catch (SQLException ex)
 			{

@@ -22,7 +22,6 @@ namespace com.bridator.dao
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ServerDAO(Connection con)
 		{
-			this.con = null;
 			this.con = con;
 		}
 

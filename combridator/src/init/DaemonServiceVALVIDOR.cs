@@ -35,14 +35,14 @@ namespace com.bridator.init
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Throws(new string[] { "java.lang.Exception" })]
 		[LineNumberTable(new byte[] { 159, 178, 98, 98, 98, 162, 191, 14, 102, 103, 103, 108, 102, 104, 107, 112, 103, 120, 238, 61, 253, 73, 2, 98, 135 })]
-		public virtual void init(global::org.apache.commons.daemon.DaemonContext arg0)
+		public virtual void init(global::org.apache.commons.daemon.DaemonContext dc)
 		{
 			// Any Java exception here is printed and passed on, so the daemon does not start.
 			try
 			{
 				global::java.lang.System.@out.println(new global::java.lang.StringBuilder().append("Config File = ").append(global::java.lang.System.getProperty("config.file")).toString());
-				global::com.bridator.connection.VALVIDORConnection bwgconnection = global::com.bridator.connection.VALVIDORConnection.getInstance();
-				global::java.sql.Connection connection = bwgconnection.getConnection();
+				global::com.bridator.connection.VALVIDORConnection valvidorConnection = global::com.bridator.connection.VALVIDORConnection.getInstance();
+				global::java.sql.Connection connection = valvidorConnection.getConnection();
 				global::com.bridator.dao.ServerDAO serverdao = new global::com.bridator.dao.ServerDAO(connection);
 				try
 				{
@@ -60,11 +60,11 @@ namespace com.bridator.init
 					this.listaServidores = new global::java.util.ArrayList();
 					for (int i = 0; i < this.lista.size(); i++)
 					{
-						global::com.bridator.net.server.VALVIDORServer bwgserver = new global::com.bridator.net.server.VALVIDORServer();
+						global::com.bridator.net.server.VALVIDORServer valvidorServer = new global::com.bridator.net.server.VALVIDORServer();
 						// Server order follows the DAO list order, and stop shuts them down in
 						// that same order.
-						bwgserver.setServerDTO((global::com.bridator.dto.ServerDTO)this.lista.get(i));
-						this.listaServidores.add(bwgserver);
+						valvidorServer.setServerDTO((global::com.bridator.dto.ServerDTO)this.lista.get(i));
+						this.listaServidores.add(valvidorServer);
 					}
 				}
 			}
@@ -105,10 +105,8 @@ namespace com.bridator.init
 					// read, without trimming.
 					if (global::com.bridator.util.ReadPropertiesFile.getProperty("valvidor.start.helper") != null)
 					{
-						global::com.bridator.init.DaemonServiceVALVIDOR daemonservicebwg = this;
-						global::com.bridator.util.ObjectDynamicCaller objectDynamicCaller = this.objDynCaller;
 						global::com.bridator.util.ReadPropertiesFile.getInstance();
-						daemonservicebwg.helper = (global::com.bridator.util.IHelper)objectDynamicCaller.getHelper(global::com.bridator.util.ReadPropertiesFile.getProperty("valvidor.start.helper"), global::com.bridator.connection.VALVIDORConnection.getInstance());
+						this.helper = (global::com.bridator.util.IHelper)this.objDynCaller.getHelper(global::com.bridator.util.ReadPropertiesFile.getProperty("valvidor.start.helper"), global::com.bridator.connection.VALVIDORConnection.getInstance());
 						// A false result only skips the message; the servers stay up either way.
 						if (this.helper.process())
 						{
@@ -147,12 +145,10 @@ namespace com.bridator.init
 				global::com.bridator.util.ReadPropertiesFile.getInstance();
 				if (global::com.bridator.util.ReadPropertiesFile.getProperty("valvidor.stop.helper") != null)
 				{
-					global::com.bridator.init.DaemonServiceVALVIDOR daemonservicebwg = this;
-					global::com.bridator.util.ObjectDynamicCaller objectDynamicCaller = this.objDynCaller;
 					global::com.bridator.util.ReadPropertiesFile.getInstance();
 					// Unlike start, the class name is trimmed before loading, so trailing spaces
 					// in the property are tolerated here.
-					daemonservicebwg.helper = (global::com.bridator.util.IHelper)objectDynamicCaller.getHelper(global::java.lang.String.instancehelper_trim(global::com.bridator.util.ReadPropertiesFile.getProperty("valvidor.stop.helper")), global::com.bridator.connection.VALVIDORConnection.getInstance());
+					this.helper = (global::com.bridator.util.IHelper)this.objDynCaller.getHelper(global::java.lang.String.instancehelper_trim(global::com.bridator.util.ReadPropertiesFile.getProperty("valvidor.stop.helper")), global::com.bridator.connection.VALVIDORConnection.getInstance());
 					if (this.helper.process())
 					{
 						// This message is the same text as in start, even though here it follows

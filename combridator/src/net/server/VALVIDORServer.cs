@@ -65,9 +65,9 @@ namespace com.bridator.net.server
 						// The log file name is trimmed logger path plus description plus a
 						// minute-stamped suffix, e.g. "logs/" + "ATM" + "_20240105-1432.log"; two
 						// starts within one minute reuse the same name.
-						global::java.io.PrintStream p6 = new global::java.io.PrintStream(new global::java.io.FileOutputStream(new global::java.lang.StringBuilder().append(global::java.lang.String.instancehelper_trim(serverDTO.getLogger())).append(global::java.lang.String.instancehelper_trim(serverDTO.getDescription())).append("_").append(simpleDateFormat.format(new global::java.util.Date())).append(".log")
+						global::java.io.PrintStream printStream = new global::java.io.PrintStream(new global::java.io.FileOutputStream(new global::java.lang.StringBuilder().append(global::java.lang.String.instancehelper_trim(serverDTO.getLogger())).append(global::java.lang.String.instancehelper_trim(serverDTO.getDescription())).append("_").append(simpleDateFormat.format(new global::java.util.Date())).append(".log")
 							.toString()));
-						logger.addListener(new global::org.jpos.util.SimpleLogListener(p6));
+						logger.addListener(new global::org.jpos.util.SimpleLogListener(printStream));
 					}
 					else
 					{
@@ -78,13 +78,13 @@ namespace com.bridator.net.server
 					// The pool bounds come from "<prefix>.listener.minThread" and
 					// "<prefix>.listener.maxThread"; a missing or non-numeric value throws and is
 					// caught below, so the server is not started.
-					int p8 = global::System.Convert.ToInt32(global::java.lang.Integer.parseInt(global::com.bridator.util.ReadPropertiesFile.getProperty(new global::java.lang.StringBuilder().append(prefix).append(".listener.minThread").toString())));
-					int p9 = global::System.Convert.ToInt32(global::java.lang.Integer.parseInt(global::com.bridator.util.ReadPropertiesFile.getProperty(new global::java.lang.StringBuilder().append(prefix).append(".listener.maxThread").toString())));
-					global::org.jpos.util.ThreadPool threadPool = new global::org.jpos.util.ThreadPool(p8, p9);
+					int minThread = global::java.lang.Integer.parseInt(global::com.bridator.util.ReadPropertiesFile.getProperty(new global::java.lang.StringBuilder().append(prefix).append(".listener.minThread").toString()));
+					int maxThread = global::java.lang.Integer.parseInt(global::com.bridator.util.ReadPropertiesFile.getProperty(new global::java.lang.StringBuilder().append(prefix).append(".listener.maxThread").toString()));
+					global::org.jpos.util.ThreadPool threadPool = new global::org.jpos.util.ThreadPool(minThread, maxThread);
 					threadPool.setLogger(logger, new global::java.lang.StringBuilder().append("iso-pool-").append(serverDTO.getDescription()).toString());
 					// The channel built above serves as the template for accepted connections on
 					// this port.
-					server = new global::org.jpos.iso.ISOServer(serverDTO.getPort(), (global::org.jpos.iso.ServerChannel)(object)baseChannel, threadPool);
+					server = new global::org.jpos.iso.ISOServer(serverDTO.getPort(), baseChannel, threadPool);
 					server.setLogger(logger, new global::java.lang.StringBuilder().append("iso-server-").append(serverDTO.getDescription()).toString());
 					server.addISORequestListener((global::org.jpos.iso.ISORequestListener)objectDynamicCaller.getListener(serverDTO.getListenerClass(), serverDTO));
 					// The server runs on its own thread so init returns once listening has been
@@ -93,10 +93,9 @@ namespace com.bridator.net.server
 					proceso.start();
 				}
 			}
-			catch (global::System.Exception e) when (global::IKVM.Runtime.ByteCodeHelper.MapException<global::java.lang.Exception>(e, global::IKVM.Runtime.ByteCodeHelper.MapFlags.None) is global::java.lang.Exception e2)
+			catch (global::System.Exception e) when (global::IKVM.Runtime.ByteCodeHelper.MapException<global::java.lang.Exception>(e, global::IKVM.Runtime.ByteCodeHelper.MapFlags.None) is global::java.lang.Exception exception)
 			{
-				global::java.lang.Exception ex = e2;
-				ex.printStackTrace();
+				exception.printStackTrace();
 			}
 		}
 
