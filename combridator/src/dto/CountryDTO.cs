@@ -72,8 +72,7 @@ namespace com.bridator.dto
 
 		public virtual void setState(bool state)
 		{
-			int value = state ? 1 : 0;
-			this.state = value != 0;
+			this.state = state;
 		}
 
 		[Signature("()Ljava/util/List<Lcom/bridator/dto/ServerDTO;>;")]
@@ -93,9 +92,7 @@ namespace com.bridator.dto
 		[HideFromJava]
 		public static implicit operator global::java.io.Serializable(CountryDTO country)
 		{
-			global::java.io.Serializable result;
-			result.__n419d09ce27d40ccf8a2fb2a7 = country;
-			return result;
+			return global::java.io.Serializable.Cast(country);
 		}
 
 		// .NET serialization is routed through the Java serialization of the fields, so both
@@ -104,7 +101,7 @@ namespace com.bridator.dto
 		[SecurityCritical]
 		protected virtual void GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
 		{
-			global::ikvm.@internal.Serialization.writeObject((object)this, info);
+			global::ikvm.@internal.Serialization.writeObject(this, info);
 		}
 
 		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
@@ -115,7 +112,7 @@ namespace com.bridator.dto
 		[HideFromJava]
 		protected CountryDTO(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
 		{
-			global::ikvm.@internal.Serialization.readObject((object)this, info);
+			global::ikvm.@internal.Serialization.readObject(this, info);
 		}
 	}
 }

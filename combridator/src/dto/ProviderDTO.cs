@@ -144,11 +144,9 @@ namespace com.bridator.dto
 
 		// Lets an instance be passed where the Java Serializable interface type is expected.
 		[HideFromJava]
-		public static implicit operator Serializable(ProviderDTO dummy)
+		public static implicit operator Serializable(ProviderDTO value)
 		{
-			Serializable __result = default(Serializable);
-			__result.__n419d09ce27d40ccf8a2fb2a7 = dummy;
-			return __result;
+			return global::java.io.Serializable.Cast(value);
 		}
 
 		[HideFromJava]

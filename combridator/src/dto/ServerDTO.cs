@@ -156,10 +156,7 @@ namespace com.bridator.dto
 
 		public virtual void setState(bool state)
 		{
-			// The bool passes through an int and back; the stored value always equals the
-			// argument.
-			int num = state ? 1 : 0;
-			this.state = (num != 0);
+			this.state = state;
 		}
 
 		// Lets .NET code pass this object wherever a java.io.Serializable is expected.

@@ -8,9 +8,9 @@ namespace java.io
     /// interface classes implement.</summary>
     public struct Serializable
     {
-        public object __n419d09ce27d40ccf8a2fb2a7;
+        private object __ref;
         public interface __Interface { }
-        public static Serializable Cast(object o) { Serializable s; s.__n419d09ce27d40ccf8a2fb2a7 = o; return s; }
+        public static Serializable Cast(object o) { Serializable s; s.__ref = o; return s; }
     }
 
     public interface Closeable { void close(); }

@@ -55,9 +55,7 @@ namespace com.bridator.obdarix.dto
 		[HideFromJava]
 		public static implicit operator global::java.io.Serializable(AceptacionDTO obj)
 		{
-			global::java.io.Serializable result;
-			result.__n419d09ce27d40ccf8a2fb2a7 = obj;
-			return result;
+			return global::java.io.Serializable.Cast(obj);
 		}
 
 		[SecurityCritical]
@@ -67,9 +65,9 @@ namespace com.bridator.obdarix.dto
 			ikvm.@internal.Serialization.writeObject(this, info);
 		}
 
-		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo p0, global::System.Runtime.Serialization.StreamingContext p1)
+		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
 		{
-			this.GetObjectData(p0, p1);
+			this.GetObjectData(info, context);
 		}
 
 		[HideFromJava]

@@ -14,7 +14,6 @@ namespace com.bridator.obdarix.dto
 
             public ControlDispersionDTO()
             {
-                ControlDispersionDTO controlDispersionDTO = this;
                 this.dispositivo = null;
                 this.response = null;
                 this.error = null;

@@ -131,9 +131,7 @@ namespace com.bridator.obdarix.dto
 		[HideFromJava]
 		public static implicit operator global::java.io.Serializable(TransaccionDiaDTO obj)
 		{
-			global::java.io.Serializable result;
-			result.__n419d09ce27d40ccf8a2fb2a7 = obj;
-			return result;
+			return global::java.io.Serializable.Cast(obj);
 		}
 
 		// Serialization goes through the Java runtime, so renaming or reordering fields changes
@@ -145,9 +143,9 @@ namespace com.bridator.obdarix.dto
 			ikvm.@internal.Serialization.writeObject(this, info);
 		}
 
-		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo p0, global::System.Runtime.Serialization.StreamingContext p1)
+		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
 		{
-			this.GetObjectData(p0, p1);
+			this.GetObjectData(info, context);
 		}
 
 		[HideFromJava]

@@ -335,9 +335,7 @@ namespace com.bridator.obdarix.dto
 		[HideFromJava]
 		public static implicit operator global::java.io.Serializable(UsuarioDTO obj)
 		{
-			global::java.io.Serializable result;
-			result.__n419d09ce27d40ccf8a2fb2a7 = obj;
-			return result;
+			return global::java.io.Serializable.Cast(obj);
 		}
 
 		// .NET serialization is routed to the Java serialization runtime, so the field layout must
@@ -349,9 +347,9 @@ namespace com.bridator.obdarix.dto
 			ikvm.@internal.Serialization.writeObject(this, info);
 		}
 
-		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo p0, global::System.Runtime.Serialization.StreamingContext p1)
+		void global::System.Runtime.Serialization.ISerializable.GetObjectData(global::System.Runtime.Serialization.SerializationInfo info, global::System.Runtime.Serialization.StreamingContext context)
 		{
-			this.GetObjectData(p0, p1);
+			this.GetObjectData(info, context);
 		}
 
 		// Called by the .NET deserializer. It rebuilds the fields through the Java runtime rather
