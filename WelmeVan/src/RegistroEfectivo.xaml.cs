@@ -84,15 +84,13 @@ namespace WelmeVan
                             ObdaRix.usuarioDTO.setClave(txt_clave.Password.Trim());
 
 
-                            ObdaRix.responseRegistroEfectivo = new RegistroEfectivoResponseDTO();
-
                             // Sends the trimmed text, not the parsed number, so "007" goes out as
                             // typed rather than as 7.
                             ObdaRix.responseRegistroEfectivo = ObdaRix.subsidios.registroEfectivo(txt_valor.Text.Trim(), ObdaRix.usuarioDTO);
 
                             // "00" is the only response treated as success; anything else shows
                             // the server's error text.
-                            if (string.Equals(ObdaRix.responseRegistroEfectivo.getResponse(), "00") == true)
+                            if (string.Equals(ObdaRix.responseRegistroEfectivo.getResponse(), "00"))
                             {
                                 MessageBox.Show("Registro de efectivo exitoso!");
 
@@ -152,14 +150,14 @@ namespace WelmeVan
 
         private void txt_valor_TextChanged(object sender, TextChangedEventArgs e)
         {
-            @TextBox tb = sender as @TextBox;
+            TextBox tb = sender as TextBox;
             Int32 value = -1;
             if (!Int32.TryParse(tb.Text, out value))
             {
                 // Only the first change is undone: its added characters are cut back out, which
                 // raises TextChanged again with the prior text. For example, typing another digit
                 // after "2147483647" overflows Int32, and that digit is removed.
-                @TextChange text = e.Changes.ElementAt(0);
+                TextChange text = e.Changes.ElementAt(0);
                 int changeLenght = text.AddedLength;
                 int changeOffset = text.Offset;
                 tb.Text = tb.Text.Remove(changeOffset, changeLenght);
@@ -168,11 +166,11 @@ namespace WelmeVan
 
         private void txt_confirmacion_valor_TextChanged(object sender, TextChangedEventArgs e)
         {
-            @TextBox tb = sender as @TextBox;
+            TextBox tb = sender as TextBox;
             Int32 value = -1;
             if (!Int32.TryParse(tb.Text, out value))
             {
-                @TextChange text = e.Changes.ElementAt(0);
+                TextChange text = e.Changes.ElementAt(0);
                 int changeLenght = text.AddedLength;
                 int changeOffset = text.Offset;
                 tb.Text = tb.Text.Remove(changeOffset, changeLenght);
@@ -181,7 +179,7 @@ namespace WelmeVan
         private void txt_clave_PasswordChanged(object sender, RoutedEventArgs e)
         {
             Int32 value = -1;
-            @PasswordBox tb = sender as @PasswordBox;
+            PasswordBox tb = sender as PasswordBox;
             // Only a password that Int32 cannot parse is trimmed; an all-digit password is kept as
             // typed. Setting Password raises this event again, so it is set only when trimming
             // changes it.

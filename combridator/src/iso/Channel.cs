@@ -1,5 +1,4 @@
 using com.bridator.bigdata.protocol.packager;
-using IKVM.Attributes;
 using org.jpos.iso;
 using org.jpos.iso.channel;
 
@@ -31,7 +30,6 @@ namespace com.bridator.iso
 		/// <summary>
 		/// Fails with an IOException when the switch cannot be reached.
 		/// </summary>
-		[Throws(new string[] { "java.io.IOException" })]
 		public virtual void connect()
 		{
 			PADChannel padChannel = new PADChannel(host, port, new BDataPackager());
@@ -43,7 +41,6 @@ namespace com.bridator.iso
 		/// <summary>
 		/// A request that cannot be packed or sent fails; an answer that does not come is null.
 		/// </summary>
-		[Throws(new string[] { "org.jpos.iso.ISOException", "java.io.IOException" })]
 		public virtual ISOMsg sendAndReceive(ISOMsg request)
 		{
 			lock (this)
@@ -65,7 +62,6 @@ namespace com.bridator.iso
 			}
 		}
 
-		[Throws(new string[] { "java.io.IOException" })]
 		public virtual void disconnect()
 		{
 			lock (this)

@@ -26,7 +26,6 @@ namespace com.bridator.obdarix
 		/// </summary>
 		public Comunes(Channel channel)
 		{
-			this.channel = null;
 			logger = com.bridator.util.LogSocketListener.getInstance();
 			this.channel = channel;
 		}
@@ -36,7 +35,6 @@ namespace com.bridator.obdarix
 		/// </summary>
 		public Comunes(string host, int port)
 		{
-			this.channel = null;
 			java.lang.System.@out.println("INIciando-....");
 			logger = com.bridator.util.LogSocketListener.getInstance();
 			this.channel = new Channel(host, port);
@@ -292,13 +290,13 @@ namespace com.bridator.obdarix
 				isoRequest.set(121, template2);
 				isoRequest.set(122, image1);
 				isoRequest.set(123, image2);
-				java.lang.System.@out.println((object)template1);
-				java.lang.System.@out.println((object)template2);
-				java.lang.System.@out.println((object)image1);
-				java.lang.System.@out.println((object)image2);
+				java.lang.System.@out.println(template1);
+				java.lang.System.@out.println(template2);
+				java.lang.System.@out.println(image1);
+				java.lang.System.@out.println(image2);
 				java.lang.System.@out.println(documento);
 				ISOMsg isoResponse = this.channel.sendAndReceive(isoRequest);
-				java.lang.System.@out.println((object)isoResponse);
+				java.lang.System.@out.println(isoResponse);
 				if (isoResponse.getString(39).Equals("00"))
 				{
 					int idHuella = Integer.parseInt(isoResponse.getString(37));
@@ -361,13 +359,13 @@ namespace com.bridator.obdarix
 				isoRequest.set(121, template2);
 				isoRequest.set(122, image1);
 				isoRequest.set(123, image2);
-				java.lang.System.@out.println((object)template1);
-				java.lang.System.@out.println((object)template2);
-				java.lang.System.@out.println((object)image1);
-				java.lang.System.@out.println((object)image2);
+				java.lang.System.@out.println(template1);
+				java.lang.System.@out.println(template2);
+				java.lang.System.@out.println(image1);
+				java.lang.System.@out.println(image2);
 				java.lang.System.@out.println(documento);
 				ISOMsg isoResponse = this.channel.sendAndReceive(isoRequest);
-				java.lang.System.@out.println((object)isoResponse);
+				java.lang.System.@out.println(isoResponse);
 				if (isoResponse.getString(39).Equals("00"))
 				{
 					enrolamientoDTO.setEstado("1");
@@ -665,7 +663,7 @@ namespace com.bridator.obdarix
 		public static void main(string[] args)
 		{
 			string texto = "124";
-			int valor = (sbyte)java.lang.Byte.parseByte(texto);
+			int valor = java.lang.Byte.parseByte(texto);
 			java.lang.System.@out.println("Type cast string to byte :" + valor);
 		}
 

@@ -18,15 +18,10 @@ namespace com.bridator.obdarix {
         /// constructor
         /// </summary>
         public ControlDispersion(com.bridator.iso.Channel channel) {
-            ControlDispersion controlDispersion = this;
-            this.channel = null;
             this.channel = channel;
         }
 
         public ControlDispersion(string host, int port) {
-            ControlDispersion controlDispersion = this;
-            this.channel = null;
-
             channel = new com.bridator.iso.Channel(host, port);
             channel.connect();
         }
@@ -37,21 +32,21 @@ namespace com.bridator.obdarix {
             try {
                 ISOMsg request = new ISOMsg();
                 request.setMTI("0220");
-                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(3, "880011"));
+                request.set(new org.jpos.iso.ISOField(3, "880011"));
                 // Field 7 is the transmission date and time, taken from the local clock when the
                 // message is built.
-                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(7, org.jpos.iso.ISODate.getDateTime(new java.util.Date())));
+                request.set(new org.jpos.iso.ISOField(7, org.jpos.iso.ISODate.getDateTime(new java.util.Date())));
                 // Field 41 holds the program id when saving, while the query puts the terminal id
                 // in field 41.
-                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(41, idPrograma));
-                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(42, idTerminal));
-                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(43, clave));
+                request.set(new org.jpos.iso.ISOField(41, idPrograma));
+                request.set(new org.jpos.iso.ISOField(42, idTerminal));
+                request.set(new org.jpos.iso.ISOField(43, clave));
                 ISOMsg response = channel.sendAndReceive(request);
 
                 // A null reply is reported as no connection. Any field 39 code other than "00" is
                 // collapsed to "99", and the server's text from field 63 is passed through.
                 if (response != null) {
-                    if (java.lang.String.instancehelper_equals(response.getString(39), (object)"00")) {
+                    if (java.lang.String.instancehelper_equals(response.getString(39), "00")) {
                         controlDispersionDTO.setResponse("00");
                         controlDispersionDTO.setError(response.getString(63));
                     } else {
@@ -79,13 +74,13 @@ namespace com.bridator.obdarix {
             try {
                 ISOMsg request = new ISOMsg();
                 request.setMTI("0220");
-                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(3, "880010"));
-                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(7, org.jpos.iso.ISODate.getDateTime(new java.util.Date())));
-                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(41, idTerminal));
+                request.set(new org.jpos.iso.ISOField(3, "880010"));
+                request.set(new org.jpos.iso.ISOField(7, org.jpos.iso.ISODate.getDateTime(new java.util.Date())));
+                request.set(new org.jpos.iso.ISOField(41, idTerminal));
                 ISOMsg response = channel.sendAndReceive(request);
 
                 if (response != null) {
-                    if (java.lang.String.instancehelper_equals(response.getString(39), (object)"00")) {
+                    if (java.lang.String.instancehelper_equals(response.getString(39), "00")) {
                         controlDispersionDTO.setResponse("00");
                         // On success the settings arrive as raw bytes in field 124 and are decoded
                         // with the JVM default charset. Field 63 is not read on this path, so

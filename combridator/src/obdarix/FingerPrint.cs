@@ -20,8 +20,6 @@ namespace com.bridator.obdarix
         /// </summary>
         public FingerPrint(com.bridator.iso.Channel channel)
         {
-            FingerPrint fingerPrint = this;
-            this.channel = null;
             logger = com.bridator.util.LogSocketListener.getInstance();
             this.channel = channel;
         }
@@ -31,18 +29,12 @@ namespace com.bridator.obdarix
         /// </summary>
         public FingerPrint(string host, int port)
         {
-            FingerPrint fingerPrint = this;
-            this.channel = null;
-
-            Class @class = getClass();
             java.lang.System.@out.println("INIciando-....");
 
             // The logger is static, so assigning it here replaces it for every instance.
             logger = com.bridator.util.LogSocketListener.getInstance();
             channel = new com.bridator.iso.Channel(host, port);
-            java.lang.StringBuilder builder = new java.lang.StringBuilder().append(@class);
-            string string_00 = " Conectando ";
-            logger.log(builder.append(string_00).toString());
+            logger.log(new java.lang.StringBuilder().append(getClass()).append(" Conectando ").toString());
 
             // Connecting in the constructor means a failed connect surfaces as an exception from
             // the constructor, before any enrollment is attempted.
@@ -51,7 +43,7 @@ namespace com.bridator.obdarix
 
         public virtual bool enrolar(byte[] data)
         {
-            int error = 0;
+            bool error = false;
             byte[] response = new byte[999];
             byte[] second_response = new byte[System.Math.Max(data.Length - 999, 0)];
             org.jpos.iso.ISOMsg request;
@@ -60,7 +52,7 @@ namespace com.bridator.obdarix
             {
                 request = new org.jpos.iso.ISOMsg();
                 request.setMTI("0220");
-                request.set((org.jpos.iso.ISOComponent)new org.jpos.iso.ISOField(3, "000000"));
+                request.set(new org.jpos.iso.ISOField(3, "000000"));
                 request.set(120, data);
                 logger.log("ENVIANDO");
                 // The reply is not inspected; a send or receive that throws makes enrolar return
@@ -69,7 +61,7 @@ namespace com.bridator.obdarix
             }
             catch (System.Exception exception)
             {
-                error = 1;
+                error = true;
                 logger.log(java.lang.Throwable.instancehelper_getMessage(exception));
                 java.lang.Throwable.instancehelper_printStackTrace(exception, logger.getPrintStream());
             }
@@ -87,12 +79,12 @@ namespace com.bridator.obdarix
                     {
                         // A failed disconnect is reported through java.util.logging instead of the
                         // socket logger, and it does not propagate.
-                        java.util.logging.Logger.getLogger(ikvm.@internal.ClassLiteral<com.bridator.obdarix.FingerPrint>.Value.getName()).log(java.util.logging.Level.SEVERE, (string)null, iOException);
+                        java.util.logging.Logger.getLogger(ikvm.@internal.ClassLiteral<com.bridator.obdarix.FingerPrint>.Value.getName()).log(java.util.logging.Level.SEVERE, null, iOException);
                     }
                 }
             }
 
-            return error != 0;
+            return error;
         }
 
         private static com.bridator.util.LogSocketListener logger = null;

@@ -34,7 +34,7 @@ namespace com.bridator.obdarix {
                 ISOMsg response = channel.sendAndReceive(request);
 
                 if (response != null) {
-                    if (java.lang.String.instancehelper_equals(response.getString(39), (object)"00")) {
+                    if (java.lang.String.instancehelper_equals(response.getString(39), "00")) {
                         registroEfectivoResponseDTO.setResponse("00");
                     } else {
                         registroEfectivoResponseDTO.setResponse("99");

@@ -43,7 +43,7 @@ namespace com.bridator.util
                 if (this.p != null)
                 {
                     this.d.setTime(global::java.lang.System.currentTimeMillis());
-                    this.p.println(new global::java.lang.StringBuilder().append("[ ").append(this.d.toString()).append(" ]").append(global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_replaceAll(log, (string)"\n", (string)" "))).toString());
+                    this.p.println(new global::java.lang.StringBuilder().append("[ ").append(this.d.toString()).append(" ]").append(global::java.lang.String.instancehelper_trim(global::java.lang.String.instancehelper_replaceAll(log, "\n", " "))).toString());
                     this.p.flush();
                 }
             }
@@ -52,7 +52,6 @@ namespace com.bridator.util
         public LogSocketListener()
             : base()
         {
-            this.p = null;
             this.p = global::java.lang.System.@out;
             this.d = new Date();
         }

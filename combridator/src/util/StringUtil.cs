@@ -115,7 +115,7 @@ namespace com.bridator.util
 			int i=0;
 			while (st.hasMoreTokens())
 			{
-				string tmpStr = (string)st.nextToken();
+				string tmpStr = st.nextToken();
 				dataArray[i]=tmpStr;
 				i++;
 			}

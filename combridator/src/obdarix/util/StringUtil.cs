@@ -30,11 +30,11 @@ namespace com.bridator.obdarix.util
 		{
 			StringTokenizer stringTokenizer = new StringTokenizer(data, caracter);
 			string[] array = new string[stringTokenizer.countTokens()];
-			int num = 0;
+			int i = 0;
 			while (stringTokenizer.hasMoreTokens())
 			{
-				array[num] = stringTokenizer.nextToken();
-				num++;
+				array[i] = stringTokenizer.nextToken();
+				i++;
 			}
 			return array;
 		}
@@ -75,53 +75,53 @@ namespace com.bridator.obdarix.util
 		public static string[] separarComplex([In] string data, [In] string caracter)
 		{
 			int length = global::java.lang.String.instancehelper_length(data);
-			int num = 0;
-			int num2 = 1;
-			while (num < length)
+			int i = 0;
+			int cant = 1;
+			while (i < length)
 			{
-				int num3;
-				if (num > 0)
+				int temp;
+				if (i > 0)
 				{
-					num3 = global::java.lang.String.instancehelper_indexOf(data, caracter, num);
+					temp = global::java.lang.String.instancehelper_indexOf(data, caracter, i);
 				}
 				else
 				{
-					num3 = global::java.lang.String.instancehelper_indexOf(data, caracter);
+					temp = global::java.lang.String.instancehelper_indexOf(data, caracter);
 				}
 				// A delimiter at the very start splits off an empty first field, so ":a" gives
 				// ["", "a"].
-				if (num3 < 0)
+				if (temp < 0)
 				{
 					break;
 				}
-				num2++;
+				cant++;
 				// Advances by one char, so caracter is assumed to be a single character. Longer
 				// delimiters would leave their remaining characters inside the next field.
-				num = num3 + 1;
+				i = temp + 1;
 			}
-			string[] array = new string[num2];
-			num = 0;
-			int num5 = 0;
-			while (num <= length)
+			string[] array = new string[cant];
+			i = 0;
+			int part = 0;
+			while (i <= length)
 			{
-				int num6;
-				if (num > 0)
+				int temp;
+				if (i > 0)
 				{
-					num6 = global::java.lang.String.instancehelper_indexOf(data, caracter, num);
+					temp = global::java.lang.String.instancehelper_indexOf(data, caracter, i);
 				}
 				else
 				{
-					num6 = global::java.lang.String.instancehelper_indexOf(data, caracter);
+					temp = global::java.lang.String.instancehelper_indexOf(data, caracter);
 				}
 				// A trailing delimiter gives an empty last field: "a:" gives ["a", ""].
-				if (num6 < 0)
+				if (temp < 0)
 				{
-					array[num5] = global::java.lang.String.instancehelper_substring(data, num);
+					array[part] = global::java.lang.String.instancehelper_substring(data, i);
 					break;
 				}
-				array[num5] = global::java.lang.String.instancehelper_substring(data, num, num6);
-				num5++;
-				num = num6 + 1;
+				array[part] = global::java.lang.String.instancehelper_substring(data, i, temp);
+				part++;
+				i = temp + 1;
 			}
 			return array;
 		}
@@ -142,15 +142,15 @@ namespace com.bridator.obdarix.util
 		public static string unir([In] string[] data, [In] string separador)
 		{
 			StringBuffer stringBuffer = new StringBuffer();
-			for (int num = 0; num < data.Length; num++)
+			for (int i = 0; i < data.Length; i++)
 			{
-				if (num + 1 < data.Length)
+				if (i + 1 < data.Length)
 				{
-					stringBuffer.append(data[num]).append(separador);
+					stringBuffer.append(data[i]).append(separador);
 				}
 				else
 				{
-					stringBuffer.append(data[num]);
+					stringBuffer.append(data[i]);
 				}
 			}
 			return stringBuffer.toString();
