@@ -70,12 +70,12 @@ namespace com.bridator.init
 			}
 			catch (global::System.Exception ex)
 			{
-				global::java.lang.Exception ex2 = ByteCodeHelper.MapException<global::java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
-				if (ex2 == null)
+				global::java.lang.Exception exception = ByteCodeHelper.MapException<global::java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
+				if (exception == null)
 				{
 					throw;
 				}
-				global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
+				global::java.lang.Throwable.instancehelper_printStackTrace(exception);
 				throw;
 			}
 		}
@@ -124,12 +124,12 @@ namespace com.bridator.init
 			}
 			catch (global::System.Exception ex)
 			{
-				global::java.lang.Exception ex2 = ByteCodeHelper.MapException<global::java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
-				if (ex2 == null)
+				global::java.lang.Exception exception = ByteCodeHelper.MapException<global::java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
+				if (exception == null)
 				{
 					throw;
 				}
-				global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
+				global::java.lang.Throwable.instancehelper_printStackTrace(exception);
 			}
 		}
 
@@ -164,12 +164,12 @@ namespace com.bridator.init
 			}
 			catch (global::System.Exception ex)
 			{
-				global::java.lang.Exception ex2 = ByteCodeHelper.MapException<global::java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
-				if (ex2 == null)
+				global::java.lang.Exception exception = ByteCodeHelper.MapException<global::java.lang.Exception>(ex, ByteCodeHelper.MapFlags.None);
+				if (exception == null)
 				{
 					throw;
 				}
-				global::java.lang.Throwable.instancehelper_printStackTrace(ex2);
+				global::java.lang.Throwable.instancehelper_printStackTrace(exception);
 			}
 			finally
 			{

@@ -33,7 +33,6 @@ namespace com.bridator.bigdata.protocol
             // The pool starts with 100 threads and grows to at most 200, so at most 200 requests
             // are worked on at the same time.
             poolMessage = new org.jpos.util.ThreadPool(minThread, maxThread);
-            this.valvidorConnection = null;
             java.lang.System.@out.println("Iniciando Listener ISO");
             // Every request shares this one connection; the formatters receive it through
             // connectionOf.
@@ -94,8 +93,6 @@ namespace com.bridator.bigdata.protocol
             public Process(ListenerFingerprint listener, ISOSource source, ISOMsg msg)
             {
                 this.outer = listener;
-                this.source = null;
-                this.msg = null;
                 this.source = source;
                 this.msg = msg;
             }
@@ -123,9 +120,9 @@ namespace com.bridator.bigdata.protocol
                     isomsg.setResponseMTI();
                     // Field 3 (processing code) selects the operation. A missing or non-numeric
                     // field throws here, which lands in the catch and yields a code 99 reply.
-                    int num = java.lang.Integer.parseInt(this.msg.getString(3));
+                    int processingCode = java.lang.Integer.parseInt(this.msg.getString(3));
                     global::java.lang.System.@out.println(new global::java.lang.StringBuilder().append("Procesando Mensaje ").append(ListenerFingerprint.connectionOf(this.outer).numeroConexiones()).toString());
-                    switch (num)
+                    switch (processingCode)
                     {
                         case 708001:
                             SaveFormatter saveFormatter = new SaveFormatter(ListenerFingerprint.connectionOf(this.outer));

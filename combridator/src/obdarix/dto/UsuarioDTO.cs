@@ -157,9 +157,7 @@ namespace com.bridator.obdarix.dto
 		[LineNumberTable(105)]
 		public virtual int getTrace()
 		{
-			int result = this.trace;
-			this.trace = result + 1;
-			return result;
+			return this.trace++;
 		}
 
 		public virtual string getCedula()
