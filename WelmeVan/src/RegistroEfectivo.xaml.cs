@@ -1,4 +1,3 @@
-using com.bridator.obdarix.dto;
 using System;
 using System.Linq;
 using System.Windows;
